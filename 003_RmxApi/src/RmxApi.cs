@@ -901,7 +901,7 @@ namespace RmxApi
 			AddTextElement(req, partyElem, "INTERFACE", "h323"); // only diff between sip and h323, can be "h323" or "sip"
 			AddTextElement(req, partyElem, "TELEPRESENCE_MODE", Site.getTelepresenceMode(partyAddr.sitetype));
 
-			if (partyAddr.addrtype == Site.AddressType.IP)
+			if (partyAddr.addrtype == Site.AddressType.IP_ADDRESS)
 			{
 				AddTextElement(req, partyElem, "IP", partyAddr.addr);
 			}
