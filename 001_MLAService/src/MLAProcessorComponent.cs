@@ -100,7 +100,7 @@ namespace MLAService
                 // CloseMainWindow asks the window to close; Kill covers processes without a window
                 // or that ignore the request.
                 if (instance.CloseMainWindow())
-                    instance.Close();
+                    instance.WaitForExit(5000);
 
                 if (!instance.HasExited)
                     instance.Kill();
