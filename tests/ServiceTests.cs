@@ -27,6 +27,9 @@ namespace Tests
 		{
 			ProcessStartInfo info = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
 			info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(temp, "reg");
+			// the program's settings and its one-copy lock file stay in the temp folder too
+			info.EnvironmentVariables["XDG_CONFIG_HOME"] = temp;
+			info.EnvironmentVariables["TMPDIR"] = temp;
 			return Process.Start(info);
 		}
 
