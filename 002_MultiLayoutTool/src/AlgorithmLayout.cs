@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using RmxApi;
-using templatesDataSetTableAdapters;
 
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Diagnostics;
@@ -158,28 +157,27 @@ namespace MultiLayoutTool
             {
                 int numParties = speakerSite.Numofparties;
                 List<LayoutLocation[]> srcSiteList;
-                // HDX shares the RPX200 slot list, and VARS shares the standalone list with
-                // StandaloneHD. Any other type falls back to standalone.
+                // Every TPX type shares the TPX slot list. Any other type falls back to standalone.
                 switch (speakerSite.enumType)
                 {
-                    case Site.SiteType.RPX200:
-                    case Site.SiteType.HDX:
+                    case Site.SiteType.RPX_200:
                         srcSiteList = layoutToUse.sitesRPX200;
                         break;
-                    case Site.SiteType.RPX400:
+                    case Site.SiteType.RPX_400:
                         srcSiteList = layoutToUse.sitesRPX400;
                         break;
-                    case Site.SiteType.TPX:
+                    case Site.SiteType.TPX_100:
+                    case Site.SiteType.TPX_200:
+                    case Site.SiteType.TPX_300:
                         srcSiteList = layoutToUse.sitesTPX;
                         break;
-                    case Site.SiteType.VARS:
-                    case Site.SiteType.StandaloneHD:
+                    case Site.SiteType.STANDALONE:
                         srcSiteList = layoutToUse.sitesStandalone;
                         break;
-                    case Site.SiteType.CTS3000:
+                    case Site.SiteType.CTS_3000:
                         srcSiteList = layoutToUse.sitesCTS3;
                         break;
-                    case Site.SiteType.CTS1000:
+                    case Site.SiteType.CTS_1000:
                         srcSiteList = layoutToUse.sitesCTS1;
                         break;
                     default:
@@ -284,19 +282,18 @@ namespace MultiLayoutTool
             // The order matters: 400s, then CTS3000, then 200/HDX, then TPX slots, then standalone
             // slots. Each convertExcess turns the slots left unused by one type into slots for
             // smaller types before those types are placed.
-            PlaceSites(Site.SiteType.RPX400, batavia.sitesRPX400, destination, sitesInConf, ref iPlacedRPX400, 0, dontChangeDest, ref lastPlaced);
+            PlaceSites(Site.SiteType.RPX_400, batavia.sitesRPX400, destination, sitesInConf, ref iPlacedRPX400, 0, dontChangeDest, ref lastPlaced);
             // The number of CTS3000 sites in the roster decides how spare 400 slots are converted.
-            batavia.convertExcess400(iPlacedRPX400, ConfHelper.GetSiteTypesInConf(sitesInConf)[(int)Site.SiteType.CTS3000]);
+            batavia.convertExcess400(iPlacedRPX400, ConfHelper.GetSiteTypesInConf(sitesInConf)[(int)Site.SiteType.CTS_3000]);
 
             int iPlacedCTS3 = 0;
-            PlaceSites(Site.SiteType.CTS3000, batavia.sitesCTS3, destination, sitesInConf, ref iPlacedCTS3, 0, dontChangeDest, ref lastPlaced);
+            PlaceSites(Site.SiteType.CTS_3000, batavia.sitesCTS3, destination, sitesInConf, ref iPlacedCTS3, 0, dontChangeDest, ref lastPlaced);
             batavia.convertExcess3Cam(iPlacedCTS3);
 
 
             int iPlacedRPX200 = 0;
-            // Passed as HDX. Since HDX and RPX200 differ as types, only sources whose enumType is
-            // HDX match here.
-            PlaceSites(Site.SiteType.HDX, batavia.sitesRPX200, destination, sitesInConf, ref iPlacedRPX200, 0, dontChangeDest, ref lastPlaced);
+            // The 200 slots take the RPX 200 sources.
+            PlaceSites(Site.SiteType.RPX_200, batavia.sitesRPX200, destination, sitesInConf, ref iPlacedRPX200, 0, dontChangeDest, ref lastPlaced);
             batavia.convertExcess200(iPlacedRPX200);
 
 
@@ -306,22 +303,20 @@ namespace MultiLayoutTool
             // Standalone type with the TPX slot list. PlaceSites accepts TPX sources here, and any
             // standalone sites fill leftover TPX frames. iPlacedTPX counts how many TPX slots were
             // used.
-            PlaceSites(Site.SiteType.StandaloneHD, batavia.sitesTPX, destination, sitesInConf, ref iPlacedTPX, 0, dontChangeDest, ref lastPlaced);
+            PlaceSites(Site.SiteType.STANDALONE, batavia.sitesTPX, destination, sitesInConf, ref iPlacedTPX, 0, dontChangeDest, ref lastPlaced);
 
             int iPlacedStandaloneHD = 0;
-            // numPlaced is reset so the auto cell below fires only if one of the standalone,
-            // CTS1000 or VARS passes placed something. lastPlaced then points at the last of
-            // those.
+            // numPlaced is reset so the auto cell below fires only if the standalone or CTS1000
+            // pass placed something. lastPlaced then points at the last of those.
             lastPlaced.numPlaced = 0;
             // Handing over iPlacedTPX makes the standalone pass skip the first iPlacedTPX TPX
             // sources, which already sit in TPX slots.
-            PlaceSites(Site.SiteType.StandaloneHD, batavia.sitesStandalone, destination, sitesInConf, ref iPlacedStandaloneHD, iPlacedTPX, dontChangeDest, ref lastPlaced);
+            PlaceSites(Site.SiteType.STANDALONE, batavia.sitesStandalone, destination, sitesInConf, ref iPlacedStandaloneHD, iPlacedTPX, dontChangeDest, ref lastPlaced);
 			int iStandalonePlaced = 0;
-			// CTS1000 and VARS reuse iPlacedStandaloneHD as the slot index, so they fill the
+			// CTS1000 reuses iPlacedStandaloneHD as the slot index, so it fills the
 			// standalone slots after those already taken. The fourth argument matters only when
-			// siteType is StandaloneHD.
-			PlaceSites(Site.SiteType.CTS1000, batavia.sitesStandalone, destination, sitesInConf, ref iPlacedStandaloneHD, iStandalonePlaced, dontChangeDest, ref lastPlaced);
-			PlaceSites(Site.SiteType.VARS, batavia.sitesStandalone, destination, sitesInConf, ref iPlacedStandaloneHD, iPlacedStandaloneHD, dontChangeDest, ref lastPlaced);
+			// siteType is STANDALONE. (VARS is STANDALONE, placed by the pass above.)
+			PlaceSites(Site.SiteType.CTS_1000, batavia.sitesStandalone, destination, sitesInConf, ref iPlacedStandaloneHD, iStandalonePlaced, dontChangeDest, ref lastPlaced);
 
             // The last placed cell becomes the auto cell only when the layout allows auto and
             // every cell is already filled. destParty is 1-based, hence the -1.
@@ -368,7 +363,7 @@ namespace MultiLayoutTool
  				bool skipThisSite = false;
 
                 // handles standalone only layouts where we can move site into the TPX place, since we don't have TPX sites available
-                if (isTPXsrc && siteType == Site.SiteType.StandaloneHD)
+                if (isTPXsrc && siteType == Site.SiteType.STANDALONE)
                 {
                     // Counted before the slot-limit check below, so the count covers every TPX
                     // source up to the point of the break.
@@ -384,7 +379,7 @@ namespace MultiLayoutTool
 
                 // if we have standalone and TPX sites, that doesn't fit in the TPX layout, move them into
                 // the standalone positions
-                if (siteType == Site.SiteType.StandaloneHD)
+                if (siteType == Site.SiteType.STANDALONE)
                 {
                     // The first numTPXAlreadyPlaced TPX sources were placed in the TPX pass. Only
                     // the later ones move into standalone positions.
@@ -400,7 +395,7 @@ namespace MultiLayoutTool
 	                // or they must have the same type as the layout we are looking at
 	                if ((!isTPX && src.enumType == siteType)
 	                || (isTPX && isTPXsrc != false)
-	                || (siteType == Site.SiteType.StandaloneHD && isTPXsrc != false))
+	                || (siteType == Site.SiteType.STANDALONE && isTPXsrc != false))
 	                {
 	                    if (!dontChangeDest)
 	                    {

@@ -198,25 +198,25 @@ namespace MultiLayoutTool
                     case RmxApi.Site.SiteType.STANDALONE:
                         b = "Standalone";
                         break;
-                    case RmxApi.Site.SiteType.RPX400:
+                    case RmxApi.Site.SiteType.RPX_400:
                         b = "RPX 400";
                         break;
-                    case RmxApi.Site.SiteType.RPX200:
+                    case RmxApi.Site.SiteType.RPX_200:
                         b = "RPX 200";
                         break;
-                    case RmxApi.Site.SiteType.TPX306:
+                    case RmxApi.Site.SiteType.TPX_300:
                         b = "TPX 306";
                         break;
-                    case RmxApi.Site.SiteType.TPX204:
+                    case RmxApi.Site.SiteType.TPX_200:
                         b = "TPX 204";
                         break;
-                    case RmxApi.Site.SiteType.TPX100:
+                    case RmxApi.Site.SiteType.TPX_100:
                         b = "TPX 100";
                         break;
-                    case RmxApi.Site.SiteType.CTS3000:
+                    case RmxApi.Site.SiteType.CTS_3000:
                         b = "CTS 3000";
                         break;
-                    case RmxApi.Site.SiteType.CTS1000:
+                    case RmxApi.Site.SiteType.CTS_1000:
                         b = "CTS 1000";
                         break;
                     default:

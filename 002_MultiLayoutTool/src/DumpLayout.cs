@@ -56,10 +56,10 @@ namespace MultiLayoutTool
         {
             // One flag per site type. C# zero-fills new arrays, so the loop below only restates
             // that.
-            int[] sitepresent = new int[(int)RmxApi.Site.SiteType.MAX_SITE_TYPE];
+            int[] sitepresent = new int[RmxApi.Site.NUM_SITE_TYPES];
             int s;
 
-            for (s = 0; s < (int)RmxApi.Site.SiteType.MAX_SITE_TYPE; s++)
+            for (s = 0; s < RmxApi.Site.NUM_SITE_TYPES; s++)
             {
                 sitepresent[s] = 0;
             }
@@ -68,13 +68,13 @@ namespace MultiLayoutTool
             // Indexed by SiteType, so the headline counts depend on the enum values matching this
             // array's layout.
             int[] siteCounts = ConfHelper.GetSiteTypesInConf(conflist);
-            sw.WriteLine("<h2>RPX400: " + siteCounts[(int)RmxApi.Site.SiteType.RPX400] + " &nbsp;" +
-                                  "RPX200: " + siteCounts[(int)RmxApi.Site.SiteType.RPX200] + " &nbsp;" +
-                                  "TPX300: " + siteCounts[(int)RmxApi.Site.SiteType.TPX300] + " &nbsp;" +
-                                  "CTS3: " + siteCounts[(int)RmxApi.Site.SiteType.CTS3000] + " &nbsp;" +
-                                  "HDX: " + siteCounts[(int)RmxApi.Site.SiteType.HDX] + " &nbsp;" +
-                                  "CTS1: " + siteCounts[(int)RmxApi.Site.SiteType.CTS1000] + " &nbsp;" +
-                                  "TPX100: " + siteCounts[(int)RmxApi.Site.SiteType.TPX100] + "</h2>");
+            sw.WriteLine("<h2>RPX400: " + siteCounts[(int)RmxApi.Site.SiteType.RPX_400] + " &nbsp;" +
+                                  "RPX200: " + siteCounts[(int)RmxApi.Site.SiteType.RPX_200] + " &nbsp;" +
+                                  "TPX300: " + siteCounts[(int)RmxApi.Site.SiteType.TPX_300] + " &nbsp;" +
+                                  "CTS3: " + siteCounts[(int)RmxApi.Site.SiteType.CTS_3000] + " &nbsp;" +
+                                  "HDX: " + siteCounts[(int)RmxApi.Site.SiteType.STANDALONE] + " &nbsp;" +
+                                  "CTS1: " + siteCounts[(int)RmxApi.Site.SiteType.CTS_1000] + " &nbsp;" +
+                                  "TPX100: " + siteCounts[(int)RmxApi.Site.SiteType.TPX_100] + "</h2>");
 
             // The note is written as raw HTML, so any markup in it is rendered.
             if (note != null)
@@ -173,7 +173,7 @@ namespace MultiLayoutTool
         {
             // TPX, HDX, CTS1000 and CTS3000 rooms get 256x144 cells (16:9); all others get 192x144
             // (4:3).
-            if (Site.isTPX(site.Type) || site.Type == Site.SiteType.HDX || site.Type == Site.SiteType.CTS1000 || site.Type == Site.SiteType.CTS3000)
+            if (Site.isTPX(site.Type) || site.Type == Site.SiteType.STANDALONE || site.Type == Site.SiteType.CTS_1000 || site.Type == Site.SiteType.CTS_3000)
             {
                 // 16x9 display
 				displayHeight = displayHeight16x9;

@@ -231,28 +231,28 @@ namespace MultiLayoutTool
             string TypeName = "Unknown";
             switch (siteType)
             {
-                case Site.SiteType.sitetypeStandalone:
+                case Site.SiteType.STANDALONE:
                     TypeName = "Standalone";
                     break;
-                case Site.SiteType.sitetypePartOfRPX400:
+                case Site.SiteType.RPX_400:
                     TypeName = "RPX 400";
                     break;
-                case Site.SiteType.sitetypePartOfRPX200:
+                case Site.SiteType.RPX_200:
                     TypeName = "RPX 200";
                     break;
-                case Site.SiteType.sitetypePartOfTPX36:
+                case Site.SiteType.TPX_300:
                     TypeName = "TPX 306";
                     break;
-                case Site.SiteType.sitetypePartOfTPX24:
+                case Site.SiteType.TPX_200:
                     TypeName = "TPX 204";
                     break;
-                case Site.SiteType.sitetypePartOfTPX12:
+                case Site.SiteType.TPX_100:
                     TypeName = "TPX 100";
                     break;
-                case Site.SiteType.sitetypePartOfScreenXm:
+                case Site.SiteType.CTS_3000:
                     TypeName = "CTS 3000";
                     break;
-                case Site.SiteType.sitetypePartOfCTS10:
+                case Site.SiteType.CTS_1000:
                     TypeName = "CTS 1000";
                     break;
             }
@@ -265,32 +265,32 @@ namespace MultiLayoutTool
         /// </summary>
         public static Site.SiteType GetEnumValueFromSiteType(string typename)
         {
-            Site.SiteType siteType = Site.SiteType.sitetypeStandalone;
+            Site.SiteType siteType = Site.SiteType.STANDALONE;
             switch (typename)
             {
                 case "Standalone":
-                    siteType = Site.SiteType.sitetypeStandalone;
+                    siteType = Site.SiteType.STANDALONE;
                     break;
                 case "RPX 400":
-                    siteType = Site.SiteType.sitetypePartOfRPX400;
+                    siteType = Site.SiteType.RPX_400;
                     break;
                 case "RPX 200":
-                    siteType = Site.SiteType.sitetypePartOfRPX200;
+                    siteType = Site.SiteType.RPX_200;
                     break;
                 case "TPX 306":
-                    siteType = Site.SiteType.sitetypePartOfTPX36;
+                    siteType = Site.SiteType.TPX_300;
                     break;
                 case "TPX 204":
-                    siteType = Site.SiteType.sitetypePartOfTPX24;
+                    siteType = Site.SiteType.TPX_200;
                     break;
                 case "TPX 100":
-                    siteType = Site.SiteType.sitetypePartOfTPX12;
+                    siteType = Site.SiteType.TPX_100;
                     break;
                 case "CTS 3000":
-                    siteType = Site.SiteType.sitetypePartOfScreenXm;
+                    siteType = Site.SiteType.CTS_3000;
                     break;
                 case "CTS 1000":
-                    siteType = Site.SiteType.sitetypePartOfCTS10;
+                    siteType = Site.SiteType.CTS_1000;
                     break;
             }
             return siteType;
@@ -857,7 +857,7 @@ namespace MultiLayoutTool
         /// </summary>
         public static bool IsSingleParty(Site.SiteType type)
         {
-            if (type == Site.SiteType.sitetypeStandalone || type == Site.SiteType.sitetypePartOfCTS10 || type == Site.SiteType.sitetypePartOfTPX12)
+            if (type == Site.SiteType.STANDALONE || type == Site.SiteType.CTS_1000 || type == Site.SiteType.TPX_100)
             {
                 return true;
             }

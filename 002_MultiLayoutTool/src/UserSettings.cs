@@ -29,7 +29,7 @@ namespace MultiLayoutTool
             System.IO.Directory.Delete(temp);
             // Cuts off the last segment, so settings sit one level above the version folder and
             // are shared across versions.
-            string usersettingpath = temp.Substring(0, temp.LastIndexOf('\\'));
+            string usersettingpath = temp.Substring(0, temp.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 			return usersettingpath;
 		}
 		
@@ -38,7 +38,7 @@ namespace MultiLayoutTool
 			string temp = System.Windows.Forms.Application.CommonAppDataPath;
             // Same as above for the all-users folder.
             System.IO.Directory.Delete(temp);
-            string usersettingpath = temp.Substring(0, temp.LastIndexOf('\\'));
+            string usersettingpath = temp.Substring(0, temp.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 		
 			return usersettingpath;
 		}
