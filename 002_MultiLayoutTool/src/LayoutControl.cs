@@ -282,8 +282,24 @@ namespace MultiLayoutTool
             tableLayoutPanel1.Controls.Add(view1and12, 0, 1);
             view1and12.Dock = DockStyle.Fill;
             
+            // Mono's TableLayoutPanel gives hidden controls a cell as well, so the views that share
+            // cell (0, 1) would spill into new rows and squeeze the tool strip: the view being
+            // shown is moved first, which gives it that cell.
+            foreach (Control view in tableLayoutPanel1.Controls)
+            {
+                view.VisibleChanged += new EventHandler(view_VisibleChanged);
+            }
+
             //Hides all the views initially
             hideAll();
+        }
+
+        private void view_VisibleChanged(object sender, EventArgs e)
+        {
+            if (((Control)sender).Visible)
+            {
+                ((Control)sender).BringToFront();
+            }
         }
         #endregion
         /// <summary>
