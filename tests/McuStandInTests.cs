@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
 	// The 003 library's jobs through RmxApi.RmxApi against stubs/McuStandIn holding sample.xml:
-	// conference 1 "Board meeting" with Lab1, Lab2 (rpx) and Desk (none), login POLYCOM/POLYCOM.
+	// conference 1 "Board meeting" with Lab1, Lab2 (rpx) and Desk (none), login admin/admin.
 	public class McuStandInTests : IDisposable
 	{
 		McuStandIn.Mcu mcu;
@@ -30,8 +30,8 @@ namespace Tests
 			mcu.Start(port);
 			new Thread(mcu.Serve) { IsBackground = true }.Start();
 			api.mcuAddress = "127.0.0.1:" + port;
-			api.username = "POLYCOM";
-			api.password = "POLYCOM";
+			api.username = "admin";
+			api.password = "admin";
 		}
 
 		public void Dispose()
@@ -78,9 +78,9 @@ namespace Tests
 			{
 				Connect();
 				Assert.Equal(RmxApi.RmxApi.connectionState.connected, api.ConnectionState);
-				Assert.Equal("RMX2000", api.McuType);
+				Assert.Equal("BRIDGE1", api.McuType);
 				WaitFor("connected True");
-				Assert.Contains(trace.ToString().Split('\n'), l => l.Contains(api.mcuAddress + " ") && l.Contains("MCU type: RMX2000 version: 7.6.0.165"));
+				Assert.Contains(trace.ToString().Split('\n'), l => l.Contains(api.mcuAddress + " ") && l.Contains("MCU type: BRIDGE1 version: 7.6.0.165"));
 				Assert.True(api.Disconnect());
 				Assert.Equal(RmxApi.RmxApi.connectionState.disconnected, api.ConnectionState);
 			}
