@@ -455,8 +455,8 @@ namespace MultiLayoutTool
                 }
                 if (err == null)
                 {
-                    TemplateDataAccess.TemplateErrCode code = (row == null) ? tda.AddTemplate(name.Text, tempSites)
-                        : tda.UpdateTemplate(row.TemplateID, name.Text, tempSites);
+                    TemplateDataAccess.TemplateErrCode code = (row == null) ? tda.AddTemplate(name.Text, "", tempSites)
+                        : tda.UpdateTemplate(row.TemplateID, name.Text, row.Description, tempSites);
                     if (code == TemplateDataAccess.TemplateErrCode.NoError)
                     {
                         break;
@@ -485,7 +485,7 @@ namespace MultiLayoutTool
             TreeNode top = treeTemplates.Nodes.Add(text);
             top.Tag = tda;
             templatesDataSet ds = tda.getDataset();
-            foreach (templatesDataSet.templateRow t in ds.template)
+            foreach (templatesDataSet.templateRow t in ds.template.Rows)
             {
                 TreeNode tn = top.Nodes.Add(t.Template);
                 tn.Tag = t;
@@ -519,7 +519,7 @@ namespace MultiLayoutTool
             layoutForm lf = new layoutForm();
             lf.initialize("ViewTemplate", null, null, null, s.Site, n.Parent.Parent.Index == 1, nparties);
             lf.CreateFormView(nparties);
-            lf.viewSiteLayout(tda.getDataset(), s.TemplateID);
+            lf.viewSiteLayout(tda.getDataset(), ((templatesDataSet.templateRow)n.Parent.Tag).TemplateID);
             lf.Show();
         }
 
@@ -593,7 +593,7 @@ namespace MultiLayoutTool
                         templatesDataSet.partylayoutRow l = (templatesDataSet.partylayoutRow)partyRows[p].GetParentRow("partylayout_party");
                         parties.Add(new TempParty(partyRows[p].Party, partyRows[p].Codec, l.ArrangementType,
                             SiteLayoutHelper.GetCellSource(l, SiteLayoutHelper.CellCountInArrangement(l.ArrangementType)),
-                            SiteLayoutHelper.GetLayoutControlPosition(p, partyRows.Length)));
+                            p));
                     }
                     editSites.Add(new TempSite(s.SiteID, s.Site, SiteLayoutHelper.GetEnumValueFromSiteType(s.Type), editGeneric, parties));
                     grid.Rows.Add(s.Site, s.Type);
