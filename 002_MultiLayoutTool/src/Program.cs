@@ -32,6 +32,21 @@ namespace MultiLayoutTool
             // The named mutex is created already owned; if another copy holds it, createdNew comes
             // back false.
             Mutex mutex = new Mutex(true,"Multipoint Layout Tool", out createdNew);
+            // Mono keeps named mutexes inside one process, so there a lock on a file in the temp
+            // folder, held until the program ends, tells a second copy.
+            System.IO.FileStream lockFile = null;
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                lockFile = new System.IO.FileStream(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Multipoint Layout Tool.lock"), System.IO.FileMode.OpenOrCreate);
+                try
+                {
+                    lockFile.Lock(0, 1);
+                }
+                catch (System.IO.IOException)
+                {
+                    createdNew = false;
+                }
+            }
 
             if (!createdNew)
             {
@@ -44,6 +59,7 @@ namespace MultiLayoutTool
             // Keeps the mutex reachable until the form closes so it is not collected early and the
             // single-copy check stays in force.
             GC.KeepAlive(mutex);
+            GC.KeepAlive(lockFile);
             
         }
     }

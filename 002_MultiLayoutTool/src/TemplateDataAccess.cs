@@ -62,6 +62,21 @@ namespace MultiLayoutTool
             return instance;
         }
 
+        /// <summary>
+        /// Stops watching the template files when the program ends: under Mono a watcher's thread
+        /// would keep the process from ending.
+        /// </summary>
+        public static void Close()
+        {
+            foreach (TemplateDataAccess instance in new TemplateDataAccess[] { userInstance, genericInstance })
+            {
+                if (instance != null)
+                {
+                    instance.fileLock.Dispose();
+                }
+            }
+        }
+
         private TemplateDataAccess(string folder, string name)
         {
             this.folder = folder;
@@ -238,14 +253,14 @@ namespace MultiLayoutTool
 
         /// <summary>
         /// A site row per TempSite, and a party row and its layout row per TempParty, the parties
-        /// in the order of their display positions.
+        /// in codec order: layoutForm.viewSiteLayout shows row p as party p.
         /// </summary>
         private void AddSites(int templateID, ArrayList tempSiteList)
         {
             foreach (TempSite tempSite in tempSiteList)
             {
                 DataRow site = ds.site.Rows.Add(null, templateID, tempSite.name, SiteLayoutHelper.GetTypeNameFromSiteType(tempSite.type));
-                foreach (TempParty tempParty in tempSite.sitepartylist.Cast<TempParty>().OrderBy(p => p.dispposition))
+                foreach (TempParty tempParty in tempSite.sitepartylist.Cast<TempParty>().OrderBy(p => p.codec))
                 {
                     DataRow layout = ds.partylayout.NewRow();
                     layout["ArrangementType"] = tempParty.layout;

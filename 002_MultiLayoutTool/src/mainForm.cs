@@ -66,6 +66,7 @@ namespace MultiLayoutTool
             {
                 ((RmxApi.RmxApi)n.Tag).Disconnect();
             }
+            TemplateDataAccess.Close();
         }
 
         #region MCUs
@@ -593,7 +594,7 @@ namespace MultiLayoutTool
                         templatesDataSet.partylayoutRow l = (templatesDataSet.partylayoutRow)partyRows[p].GetParentRow("partylayout_party");
                         parties.Add(new TempParty(partyRows[p].Party, partyRows[p].Codec, l.ArrangementType,
                             SiteLayoutHelper.GetCellSource(l, SiteLayoutHelper.CellCountInArrangement(l.ArrangementType)),
-                            p));
+                            SiteLayoutHelper.GetLayoutControlPosition(p, partyRows.Length)));
                     }
                     editSites.Add(new TempSite(s.SiteID, s.Site, SiteLayoutHelper.GetEnumValueFromSiteType(s.Type), editGeneric, parties));
                     grid.Rows.Add(s.Site, s.Type);
@@ -613,6 +614,10 @@ namespace MultiLayoutTool
             SaveTemplate(tda, row, c, name, editSites);
         }
 
+        /// <summary>
+        /// Brings the row's TempSite to the name and type in the grid: a rename goes through
+        /// ReplaceSiteName, a new type through ReplaceSiteType.
+        /// </summary>
         private void grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0)
@@ -620,26 +625,27 @@ namespace MultiLayoutTool
                 return;
             }
             DataGridViewRow row = ((DataGridView)sender).Rows[e.RowIndex];
-            string name = (row.Cells[0].Value == null) ? "" : row.Cells[0].Value.ToString();
-            string type = (row.Cells[1].Value == null) ? "Standalone" : row.Cells[1].Value.ToString();
+            string name = Convert.ToString(row.Cells[0].Value);
+            string type = Convert.ToString(row.Cells[1].Value);
+            if (type == "")
+            {
+                type = SiteLayoutHelper.GetTypeNameFromSiteType(RmxApi.Site.SiteType.STANDALONE);
+            }
             if (e.RowIndex == editSites.Count)
             {
                 editSites.Add(new TempSite(-(nextSiteID++), name, SiteLayoutHelper.GetEnumValueFromSiteType(type), editGeneric, new ArrayList()));
             }
             TempSite ts = (TempSite)editSites[e.RowIndex];
-            if (e.ColumnIndex == 0 && SiteLayoutHelper.IsSiteNameChanged(e.RowIndex, editSites, name))
+            // A site named for the first time has no name to replace in the sources.
+            if (ts.name == "")
             {
-                // A site named for the first time has no name to replace in the sources.
-                if (ts.name == "")
-                {
-                    ts.name = name;
-                }
-                else
-                {
-                    SiteLayoutHelper.ReplaceSiteName(editSites, ts.name, name, type);
-                }
+                ts.name = name;
             }
-            if (e.ColumnIndex == 1)
+            else if (SiteLayoutHelper.IsSiteNameChanged(e.RowIndex, editSites, name))
+            {
+                SiteLayoutHelper.ReplaceSiteName(editSites, ts.name, name, type);
+            }
+            if (ts.type != SiteLayoutHelper.GetEnumValueFromSiteType(type))
             {
                 // A site that has never been configured has no parties to add or drop.
                 if (ts.sitepartylist.Count > 0)
@@ -666,7 +672,12 @@ namespace MultiLayoutTool
         /// </summary>
         private void grid_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex != 2 || e.RowIndex < 0 || e.RowIndex >= editSites.Count || ((TempSite)editSites[e.RowIndex]).name == "")
+            if (e.ColumnIndex != 2 || e.RowIndex < 0 || ((DataGridView)sender).Rows[e.RowIndex].IsNewRow)
+            {
+                return;
+            }
+            grid_CellValueChanged(sender, e);
+            if (((TempSite)editSites[e.RowIndex]).name == "")
             {
                 return;
             }
@@ -729,7 +740,7 @@ namespace MultiLayoutTool
 
         private void aboutMenuItem_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(StringTable.mainFormTitle + "\nVersion " + Application.ProductVersion, StringTable.aboutTxt,
+            MessageBox.Show(StringTable.mainFormTitle + "\nVersion " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version, StringTable.aboutTxt,
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
