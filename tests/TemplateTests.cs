@@ -46,10 +46,10 @@ namespace Tests
 			int id = ID(file, "Board");
 			templatesDataSet.siteRow lab = (templatesDataSet.siteRow)file.site.Select("Site = 'Lab' AND TemplateID = " + id)[0];
 			Assert.Equal("RPX 200", lab.Type);
-			// parties in display order, each with its layout
+			// parties in codec order, each with its layout
 			DataRow[] parties = file.party.Select("SiteID = " + lab.SiteID);
-			Assert.Equal(new[] { "Lab2", "Lab1" }, new[] { parties[0]["Party"], parties[1]["Party"] });
-			templatesDataSet.partylayoutRow layout = (templatesDataSet.partylayoutRow)parties[1].GetParentRow("partylayout_party");
+			Assert.Equal(new[] { "Lab1", "Lab2" }, new[] { parties[0]["Party"], parties[1]["Party"] });
+			templatesDataSet.partylayoutRow layout = (templatesDataSet.partylayoutRow)parties[0].GetParentRow("partylayout_party");
 			Assert.Equal(new[] { "1x2", "Hall", "Blank" }, new[] { layout.ArrangementType, layout["CellSource1"], layout["CellSource2"] });
 
 			Assert.Equal(Err.NoError, user.UpdateTemplate(id, "Board2", "second", Sites("Lab", "Room")));

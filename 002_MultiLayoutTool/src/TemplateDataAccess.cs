@@ -75,6 +75,8 @@ namespace MultiLayoutTool
                     instance.fileLock.Dispose();
                 }
             }
+            userInstance = null;
+            genericInstance = null;
         }
 
         private TemplateDataAccess(string folder, string name)
