@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -436,10 +437,13 @@ namespace MultiLayoutTool
 
         /// <summary>
         /// Shows the dialog until the template is saved or the dialog cancelled. A null row adds a
-        /// new template.
+        /// new template. The row's values are read first: a re-read of the file detaches it.
         /// </summary>
         private void SaveTemplate(TemplateDataAccess tda, templatesDataSet.templateRow row, ArrayList c, TextBox name, ArrayList tempSites)
         {
+            int id = (row == null) ? -1 : row.TemplateID;
+            string oldName = (row == null) ? null : row.Template;
+            string description = (row == null) ? "" : row.Description;
             while (ShowDialog(StringTable.mainFormTitle, c))
             {
                 string err = null;
@@ -450,19 +454,19 @@ namespace MultiLayoutTool
                         err = StringTable.errSitesNotConfigured;
                     }
                 }
-                if (err == null && (row == null || row.Template != name.Text) && tda.getDataset().template.Select("Template = '" + name.Text.Replace("'", "''") + "'").Length > 0)
+                if (err == null && oldName != name.Text && tda.getDataset().template.Select("Template = '" + name.Text.Replace("'", "''") + "'").Length > 0)
                 {
                     err = StringTable.TemplateExists;
                 }
                 if (err == null)
                 {
-                    TemplateDataAccess.TemplateErrCode code = (row == null) ? tda.AddTemplate(name.Text, "", tempSites)
-                        : tda.UpdateTemplate(row.TemplateID, name.Text, row.Description, tempSites);
+                    TemplateDataAccess.TemplateErrCode code = (id == -1) ? tda.AddTemplate(name.Text, description, tempSites)
+                        : tda.UpdateTemplate(id, name.Text, description, tempSites);
                     if (code == TemplateDataAccess.TemplateErrCode.NoError)
                     {
                         break;
                     }
-                    err = ((row == null) ? StringTable.errAddTemplateFailed : StringTable.errUpdateTemplateFailed) + SiteLayoutHelper.GetErrTypeFromEnum(code);
+                    err = ((id == -1) ? StringTable.errAddTemplateFailed : StringTable.errUpdateTemplateFailed) + SiteLayoutHelper.GetErrTypeFromEnum(code);
                 }
                 MessageBox.Show(err, StringTable.msgboxErrTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -471,7 +475,7 @@ namespace MultiLayoutTool
 
         /// <summary>
         /// Lists the user and generic templates with their sites; the group nodes carry their
-        /// TemplateDataAccess, templates their templateRow and sites their siteRow.
+        /// TemplateDataAccess, templates their TemplateID and sites their SiteID (Name: the site).
         /// </summary>
         private void FillTemplates()
         {
@@ -489,10 +493,10 @@ namespace MultiLayoutTool
             foreach (templatesDataSet.templateRow t in ds.template.Rows)
             {
                 TreeNode tn = top.Nodes.Add(t.Template);
-                tn.Tag = t;
+                tn.Tag = t.TemplateID;
                 foreach (templatesDataSet.siteRow s in ds.site.Select("TemplateID = " + t.TemplateID))
                 {
-                    tn.Nodes.Add(s.Site + " (" + s.Type + ")").Tag = s;
+                    tn.Nodes.Add(s.Site, s.Site + " (" + s.Type + ")").Tag = s.SiteID;
                 }
             }
         }
@@ -515,12 +519,11 @@ namespace MultiLayoutTool
                 return;
             }
             TemplateDataAccess tda = (TemplateDataAccess)n.Parent.Parent.Tag;
-            templatesDataSet.siteRow s = (templatesDataSet.siteRow)n.Tag;
-            int nparties = tda.getDataset().party.Select("SiteID = " + s.SiteID).Length;
+            int nparties = tda.getDataset().party.Select("SiteID = " + n.Tag).Length;
             layoutForm lf = new layoutForm();
-            lf.initialize("ViewTemplate", null, null, null, s.Site, n.Parent.Parent.Index == 1, nparties);
+            lf.initialize("ViewTemplate", null, null, null, n.Name, n.Parent.Parent.Index == 1, nparties);
             lf.CreateFormView(nparties);
-            lf.viewSiteLayout(tda.getDataset(), ((templatesDataSet.templateRow)n.Parent.Tag).TemplateID);
+            lf.viewSiteLayout(tda.getDataset(), (int)n.Parent.Tag);
             lf.Show();
         }
 
@@ -531,7 +534,7 @@ namespace MultiLayoutTool
             {
                 return;
             }
-            TemplateDataAccess.TemplateErrCode code = ((TemplateDataAccess)n.Parent.Tag).DeleteTemplate(((templatesDataSet.templateRow)n.Tag).TemplateID);
+            TemplateDataAccess.TemplateErrCode code = ((TemplateDataAccess)n.Parent.Tag).DeleteTemplate((int)n.Tag);
             if (code != TemplateDataAccess.TemplateErrCode.NoError)
             {
                 MessageBox.Show(StringTable.errDeleteTemplateFailed + SiteLayoutHelper.GetErrTypeFromEnum(code), StringTable.msgboxErrTitle,
@@ -553,10 +556,18 @@ namespace MultiLayoutTool
         private void editTemplateMenuItem_Click(object sender, EventArgs e)
         {
             TreeNode n = SelectedTemplate();
-            if (n != null)
+            if (n == null)
             {
-                EditTemplate(n.Parent, (templatesDataSet.templateRow)n.Tag);
+                return;
             }
+            DataRow[] rows = ((TemplateDataAccess)n.Parent.Tag).getDataset().template.Select("TemplateID = " + n.Tag);
+            if (rows.Length == 0)
+            {
+                MessageBox.Show(StringTable.errTemplateNotFound, StringTable.msgboxErrTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                FillTemplates();
+                return;
+            }
+            EditTemplate(n.Parent, (templatesDataSet.templateRow)rows[0]);
         }
 
         /// <summary>
