@@ -32,11 +32,18 @@ namespace Tests
 		{
 			Directory.CreateDirectory(dir);
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+			StartBridge(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.xml"));
+		}
+
+		void StartBridge(string stateFile)
+		{
+			if (mcu != null)
+				mcu.Stop();
 			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 			free.Start();
 			int port = ((IPEndPoint)free.LocalEndpoint).Port;
 			free.Stop();
-			mcu = new McuStandIn.Mcu(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.xml"));
+			mcu = new McuStandIn.Mcu(stateFile);
 			mcu.Start(port);
 			new Thread(mcu.Serve) { IsBackground = true }.Start();
 			address = "127.0.0.1:" + port;
@@ -115,12 +122,12 @@ namespace Tests
 		}
 
 		// A saved bridge on the stand-in; the window is returned once the conference's sites show.
-		mainForm OpenWithBridge(out TreeNode conf)
+		mainForm OpenWithBridge(out TreeNode conf, bool automatic = false, int sites = 2)
 		{
-			new MCULoginSettings().SaveMcu(new ArrayList { new McuInfo("Bridge", address, "admin", "admin", false) }, false);
+			new MCULoginSettings().SaveMcu(new ArrayList { new McuInfo("Bridge", address, "admin", "admin", automatic) }, false);
 			mainForm form = Open();
 			TreeNodeCollection mcus = Get<TreeView>(form, "treeMcu").Nodes;
-			WaitUntil(() => mcus[0].Nodes.Count == 1 && mcus[0].Nodes[0].Nodes.Count == 2);
+			WaitUntil(() => mcus[0].Nodes.Count == 1 && mcus[0].Nodes[0].Nodes.Count == sites);
 			conf = mcus[0].Nodes[0];
 			return form;
 		}
@@ -203,7 +210,15 @@ namespace Tests
 			Get<TreeView>(form, "treeMcu").SelectedNode = conf;
 			Call(form, "applyMenuItem_Click");
 
-			// read back by a client of its own: each screen shows the other site's parties only
+			// each screen shows the other site's parties only
+			Dictionary<string, string> shown = Shown();
+			Assert.Equal("1 2", shown["Desk"]);
+			Assert.Equal("3", shown["Lab"]);
+		}
+
+		// The parties that each site's screens show, read back from the stand-in by a client of its own.
+		Dictionary<string, string> Shown()
+		{
 			RmxApi.RmxApi api = new RmxApi.RmxApi { mcuAddress = address, username = "admin", password = "admin" };
 			Dictionary<string, string> shown = null;
 			api.OnTelepresenceConfEvent += (s, e) => shown = e.Conf.sites.ToDictionary(site => site.name, site => string.Join(" ",
@@ -218,8 +233,43 @@ namespace Tests
 			{
 				api.Disconnect();
 			}
-			Assert.Equal("1 2", shown["Desk"]);
-			Assert.Equal("3", shown["Lab"]);
+			return shown;
+		}
+
+		// A room-switch conference: the three-screen room Wall, the two-screen room Lab that holds
+		// the speaker (party 4) and the one-screen party Desk.
+		mainForm OpenRoomSwitch(string manageLayoutsInternally, out StringWriter log)
+		{
+			string state = Path.Combine(dir, "roomswitch.xml");
+			File.WriteAllText(state, "<MCU user='admin' password='admin' product='BRIDGE1' version='7.6.0.165'>"
+				+ "<CONF id='1' name='Board' telepresence='true' speaker='4' tpConfig='yes' tpLayout='room_switch' manageLayoutsInternally='" + manageLayoutsInternally + "'>"
+				+ "<PARTY id='1' name='Wall1' mode='tpx'/><PARTY id='2' name='Wall2' mode='tpx'/><PARTY id='3' name='Wall3' mode='tpx'/>"
+				+ "<PARTY id='4' name='Lab1' mode='rpx'/><PARTY id='5' name='Lab2' mode='rpx'/><PARTY id='6' name='Desk' mode='none'/></CONF></MCU>");
+			StartBridge(state);
+			log = new StringWriter();
+			mcu.Log = TextWriter.Synchronized(log);
+			TreeNode conf;
+			return OpenWithBridge(out conf, true, 3);
+		}
+
+		[Fact]
+		public void RoomSwitchConferenceGetsTheSpeakingRoomsLayoutsByItself()
+		{
+			StringWriter log;
+			OpenRoomSwitch("false", out log);
+			WaitUntil(() => log.ToString().Contains("SET_PARTY_VIDEO_LAYOUT_EX: 0 Status OK"));
+
+			Dictionary<string, string> shown = Shown();
+			Assert.Equal("4 5", shown["Desk"]);
+			Assert.Equal("4 5", shown["Wall"]);
+		}
+
+		[Fact]
+		public void ConferenceThatTheBridgeLaysOutGetsNoLayouts()
+		{
+			StringWriter log;
+			OpenRoomSwitch("true", out log);
+			Assert.DoesNotContain("SET_PARTY_VIDEO_LAYOUT_EX", log.ToString());
 		}
 
 		[Fact]

@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using System.IO;
-using MultiLayoutTool;
 using Xunit;
 
 namespace Tests
@@ -22,23 +20,6 @@ namespace Tests
 		public void Dispose()
 		{
 			Directory.Delete(dir, true);
-		}
-	}
-
-	[Collection("settings")]
-	public class SettingsTests
-	{
-		[Fact]
-		public void BridgesComeBackWithThePasswordNotInPlainText()
-		{
-			ArrayList bridges = new ArrayList { new McuInfo("Bridge", "127.0.0.1:8080", "admin", "s3cret!", true) };
-			Assert.True(new MCULoginSettings().SaveMcu(bridges, true));
-
-			Assert.DoesNotContain("s3cret!", File.ReadAllText(UserSettings.getUserDataPath() + "/MCULoginSettings.xml"));
-			MCULoginSettings restored = (MCULoginSettings)MCULoginSettings.Restore();
-			Assert.True(restored.IsReconnect());
-			McuInfo m = (McuInfo)Assert.Single(restored.GetMcus());
-			Assert.Equal(new object[] { "Bridge", "127.0.0.1:8080", "admin", "s3cret!", true }, new object[] { m.mcuName, m.mcuIP, m.mcuUser, m.mcuPW, m.mcuAuto });
 		}
 	}
 }

@@ -153,6 +153,11 @@ namespace MultiLayoutTool
             int id = ev.Conf.confID;
             string name = ev.Conf.name;
             bool majorChange = ev.MajorChange;
+            bool speakerChanged = ev.SpeakerChanged;
+            bool roomSwitch = ev.Conf.tpLayoutMode == "room_switch";
+            bool mcuLaysOut = ev.Conf.isMcuManagesLayoutInternally;
+            int speaker = ev.Conf.speakerID;
+            int speakerPrevious = ev.Conf.speakerIDPrevious;
             this.BeginInvoke((MethodInvoker)delegate
             {
                 TreeNode n = McuNode(sender);
@@ -169,10 +174,11 @@ namespace MultiLayoutTool
                 FillSites(confNode);
                 n.Expand();
                 // A bridge that allows automatic layout gets new layouts whenever the conference
-                // changes its sites.
-                if (majorChange && ((McuInfo)mcuList[n.Index]).mcuAuto)
+                // changes its sites, and a room-switch conference also when the speaker changes;
+                // none where the bridge lays out the rooms itself.
+                if ((majorChange || (roomSwitch && speakerChanged)) && ((McuInfo)mcuList[n.Index]).mcuAuto && !mcuLaysOut)
                 {
-                    ApplyLayouts(confNode);
+                    ApplyLayouts(confNode, roomSwitch, speaker, speakerPrevious);
                 }
             });
         }
@@ -324,17 +330,24 @@ namespace MultiLayoutTool
         }
 
         /// <summary>
-        /// Builds the conference's layouts from a matching template or the algorithm and sends each
-        /// party's layout to its MCU.
+        /// Builds the conference's layouts from a matching template or the algorithm, or the
+        /// room-switch layouts for the speaker, and sends each party's layout to its MCU.
         /// </summary>
-        private void ApplyLayouts(TreeNode confNode)
+        private void ApplyLayouts(TreeNode confNode, bool roomSwitch = false, int speaker = -1, int speakerPrevious = -1)
         {
             RmxApi.RmxApi api = (RmxApi.RmxApi)confNode.Parent.Tag;
             ArrayList sites = ConfHelper.GetConfSiteListFromSelectedConf(confNode.Text, (List<ConfSite>)confNode.Tag,
                 settings.GetDisconnectedSiteSetting(), true);
-            int templateID;
-            TemplateHandler.AutoBuildLayoutInfo(TemplateDataAccess.getUserTemplateInstance().getDataset(),
-                TemplateDataAccess.getGenericTemplateInstance().getDataset(), sites, out templateID);
+            if (roomSwitch)
+            {
+                AlgorithmLayout.CreateLayoutForAllSitesRoomSwitch(sites, speaker, speakerPrevious);
+            }
+            else
+            {
+                int templateID;
+                TemplateHandler.AutoBuildLayoutInfo(TemplateDataAccess.getUserTemplateInstance().getDataset(),
+                    TemplateDataAccess.getGenericTemplateInstance().getDataset(), sites, out templateID);
+            }
             foreach (ConfSite cs in sites)
             {
                 for (int i = 0; i < cs.Numofparties; i++)

@@ -23,7 +23,7 @@ namespace McuStandIn
 	public class Conf
 	{
 		public int ID, Token, Added, Deleted, Speaker = -1;
-		public string Name, Display, Telepresence, TpConfig, TpLayout;
+		public string Name, Display, Telepresence, TpConfig, TpLayout, ManageLayouts;
 		public List<Party> Parties = new List<Party>(), Gone = new List<Party>();
 	}
 
@@ -200,6 +200,7 @@ namespace McuStandIn
 					XmlElement res = Add(ce, "RESERVATION");
 					Add(res, "TELEPRESENCE_MODE_CONFIGURATION", c.TpConfig);
 					Add(res, "TELEPRESENCE_LAYOUT_MODE", c.TpLayout);
+					Add(ce, "MANAGE_TELEPRESENCE_LAYOUTS_INTERNALLY", c.ManageLayouts);
 					XmlElement ol = Add(ce, "ONGOING_PARTY_LIST");
 					foreach (Party x in c.Parties) Ongoing(ol, x);
 					XmlElement dp = Add(ce, "DELETED_PARTIES");
@@ -265,6 +266,7 @@ namespace McuStandIn
 			c.Display = display;
 			c.TpConfig = e.GetAttribute("tpConfig");
 			c.TpLayout = e.GetAttribute("tpLayout");
+			c.ManageLayouts = Attr(e, "manageLayoutsInternally", "false");
 			c.Added = listToken;
 			c.Token = 1;
 			confs.Add(c);
