@@ -238,7 +238,7 @@ namespace Tests
 
 		// A room-switch conference: the three-screen room Wall, the two-screen room Lab that holds
 		// the speaker (party 4) and the one-screen party Desk.
-		mainForm OpenRoomSwitch(string manageLayoutsInternally, out StringWriter log)
+		void OpenRoomSwitch(string manageLayoutsInternally, out StringWriter log)
 		{
 			string state = Path.Combine(dir, "roomswitch.xml");
 			File.WriteAllText(state, "<MCU user='admin' password='admin' product='BRIDGE1' version='7.6.0.165'>"
@@ -249,7 +249,7 @@ namespace Tests
 			log = new StringWriter();
 			mcu.Log = TextWriter.Synchronized(log);
 			TreeNode conf;
-			return OpenWithBridge(out conf, true, 3);
+			OpenWithBridge(out conf, true, 3);
 		}
 
 		[Fact]
