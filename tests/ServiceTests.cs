@@ -47,18 +47,33 @@ namespace Tests
 			return Process.GetProcessesByName("MultipointLayoutApplication").Where(p => p.MainModule.FileName.StartsWith(folder)).ToArray();
 		}
 
-		[Fact]
-		public void StartLaunchesTheProgramFromTheRecordedFolderAndStopEndsIt()
+		// README's install step: the program's build output, bundled into a native executable,
+		// in a folder named "Multipoint Layout Application", recorded under Installer\Folders.
+		string Install(params string[] records)
 		{
-			// README's install step: the program's build output, bundled into a native executable,
-			// in a folder named "Multipoint Layout Application", recorded under Installer\Folders.
 			string build = Path.GetFullPath(Path.Combine(bin, "../../../../002_MultiLayoutTool/bin/Debug/net48"));
 			string folder = Path.Combine(temp, "Multipoint Layout Application") + "/";
 			Directory.CreateDirectory(folder);
 			foreach (string file in Directory.GetFiles(build))
 				File.Copy(file, folder + Path.GetFileName(file));
 			Tool("mkbundle", "--simple --machine-config /etc/mono/4.5/machine.config --config /etc/mono/config -L \"" + build + "\" -o \"" + folder + "MultipointLayoutApplication.exe\" \"" + build + "/MultipointLayoutApplication.exe\"");
-			Tool("csharp", "-e 'Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@\"SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Installer\\Folders\").SetValue(\"" + folder + "\", \"\");'");
+			foreach (string record in records)
+			{
+				if (!Directory.Exists(folder + record))
+				{
+					Directory.CreateDirectory(folder + record);
+					foreach (string file in Directory.GetFiles(folder))
+						File.Copy(file, folder + record + Path.GetFileName(file));
+				}
+				Tool("csharp", "-e 'Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@\"SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Installer\\Folders\").SetValue(\"" + folder + record + "\", \"\");'");
+			}
+			return folder;
+		}
+
+		[Fact]
+		public void StartLaunchesTheProgramFromTheRecordedFolderAndStopEndsIt()
+		{
+			string folder = Install("");
 
 			Process service = Run("mono", "\"" + bin + "/MLAService.exe\"");
 			try
@@ -81,6 +96,39 @@ namespace Tests
 				foreach (Process left in Programs(folder).Concat(new[] { service }).Where(p => !p.HasExited))
 					left.Kill();
 			}
+		}
+
+		[Fact]
+		public void StartLaunchesOneCopyWhenTheFolderAndItsSubfolderAreRecorded()
+		{
+			// both records contain the name, and the folder's tree holds two copies of the program
+			string folder = Install("", "bin/");
+
+			Process service = Run("mono", "\"" + bin + "/MLAService.exe\"");
+			try
+			{
+				for (int i = 0; i < 100 && Programs(folder).Length == 0; i++)
+					System.Threading.Thread.Sleep(200);
+				System.Threading.Thread.Sleep(2000);
+				Assert.Single(Programs(folder));
+			}
+			finally
+			{
+				foreach (Process left in Programs(folder).Concat(new[] { service }).Where(p => !p.HasExited))
+					left.Kill();
+			}
+		}
+
+		[Fact]
+		public void RunProcessAsyncEndsWithTheErrorOutputOfAChildThatFillsThePipe()
+		{
+			string script = Path.Combine(temp, "fails.sh");
+			File.WriteAllText(script, "#!/bin/sh\nhead -c 200000 /dev/zero | tr '\\0' x >&2\nexit 3\n");
+			Tool("chmod", "+x \"" + script + "\"");
+
+			System.Threading.Tasks.Task run = MLAService.MLAProcessorComponent.RunProcessAsync(script);
+			AggregateException failed = Assert.Throws<AggregateException>(() => run.Wait(20000));
+			Assert.Contains(new string('x', 200000), failed.InnerException.Message);
 		}
 
 		[Fact]

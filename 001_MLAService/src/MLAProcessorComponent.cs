@@ -19,11 +19,14 @@ namespace MLAService
             string name = @"MultipointLayoutApplication";
 
             // Check to see if this process is still running previous one by name
-            ManagementObjectSearcher processSearcher = new ManagementObjectSearcher();
-            // The WMI Name column holds the image name, normally including ".exe", so this match
-            // may find no processes at all.
-            processSearcher.Query.QueryString = @"SELECT * FROM Win32_Process WHERE Name = '" + name + @"'";
-            int counter = processSearcher.Get().Count;
+            int counter;
+            using (ManagementObjectSearcher processSearcher = new ManagementObjectSearcher())
+            {
+                // The WMI Name column holds the image name, including ".exe".
+                processSearcher.Query.QueryString = @"SELECT * FROM Win32_Process WHERE Name = '" + name + @".exe'";
+                using (ManagementObjectCollection processes = processSearcher.Get())
+                    counter = processes.Count;
+            }
 
             // Only two or more matches count as running, so a single copy does not block a new
             // start.
@@ -58,9 +61,8 @@ namespace MLAService
 
                 // The 64-bit view is opened explicitly so a 32-bit build still reads the native
                 // installer records.
-                RegistryKey localKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
-
-                RegistryKey folders = localKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Installer\\Folders");
+                using (RegistryKey localKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+                using (RegistryKey folders = localKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Installer\\Folders"))
                 foreach (var key in folders.GetValueNames())
                 {
                     // Each value name under Installer\Folders is itself a folder path, so the name
@@ -73,13 +75,15 @@ namespace MLAService
                         var appFile = files.Where(file => file.Extension == ".exe")
                         .Where(file => file.Name.IndexOf("MultipointLayoutApplication", StringComparison.CurrentCultureIgnoreCase) >= 0)
                         .OrderBy(file => file.Name)
-                        .SingleOrDefault();
+                        .FirstOrDefault();
 
                         if (appFile != null)
                         {
                             var appProcess = new ProcessStartInfo(appFile.FullName ?? "");
                             var process = Process.Start(appProcess);
                             process.EnableRaisingEvents = true;
+                            // one copy, even where the records name a folder and its subfolders
+                            break;
                         }
                     }
                 }
@@ -119,6 +123,8 @@ namespace MLAService
         public static Task RunProcessAsync(string processPath)
         {
             var tcs = new TaskCompletionSource<object>();
+            // the error output is read while the process runs, so a full pipe cannot stall it
+            var errorOutput = new TaskCompletionSource<Task<string>>();
 
             var process = new Process()
             {
@@ -135,7 +141,7 @@ namespace MLAService
             {
                 if (process.ExitCode != 0)
                 {
-                    string errorMessage = process.StandardError.ReadToEnd();
+                    string errorMessage = errorOutput.Task.Unwrap().Result;
                     
                     tcs.SetException(new InvalidOperationException("The process did " + "" +
                         "not exit correctly. The corresponding error message was: " + errorMessage));
@@ -149,6 +155,7 @@ namespace MLAService
             };
 
             process.Start();
+            errorOutput.SetResult(process.StandardError.ReadToEndAsync());
 
             return tcs.Task;
         }

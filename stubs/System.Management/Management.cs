@@ -1,6 +1,7 @@
 // Stand-in for System.Management (WMI), which throws NotImplementedException under Mono: only the
 // members the project calls. It answers "SELECT * FROM Win32_Process WHERE Name = '...'" from this
-// machine's processes, each Name carrying ".exe" as Win32_Process's Name does.
+// machine's processes, each Name carrying ".exe" as Win32_Process's Name does. It holds nothing
+// to release, so Dispose does nothing.
 using System;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
@@ -12,7 +13,7 @@ namespace System.Management
 		public string QueryString { get; set; }
 	}
 
-	public class ManagementObjectCollection
+	public class ManagementObjectCollection : IDisposable
 	{
 		internal ManagementObjectCollection(int count)
 		{
@@ -20,9 +21,13 @@ namespace System.Management
 		}
 
 		public int Count { get; private set; }
+
+		public void Dispose()
+		{
+		}
 	}
 
-	public class ManagementObjectSearcher
+	public class ManagementObjectSearcher : IDisposable
 	{
 		static readonly Regex processByName = new Regex(@"^\s*SELECT\s+\*\s+FROM\s+Win32_Process\s+WHERE\s+Name\s*=\s*'([^']*)'\s*$", RegexOptions.IgnoreCase);
 
@@ -56,6 +61,10 @@ namespace System.Management
 					count++;
 			}
 			return new ManagementObjectCollection(count);
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 }
