@@ -106,6 +106,40 @@ namespace Tests
 		}
 
 		[Fact]
+		public void HttpsThatTimesOutIsNotTriedOverHttp()
+		{
+			TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+			silent.Start();
+			try
+			{
+				api.mcuAddress = "127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port;
+				api.CommTimeout = 1000;
+				string reason;
+				Assert.False(api.Connect(out reason));
+				Assert.Equal("https://", api.httpAddress);
+			}
+			finally
+			{
+				silent.Stop();
+			}
+		}
+
+		[Fact]
+		public void RequestOfAnEndedSessionLogsInAgainAndGoesWithTheNewTokens()
+		{
+			api.SaveXmlTransactions = true;
+			api.OnConfEvent += (s, e) => Seen("conf " + e.Conf.ID);
+			Connect();
+			WaitFor("conf 1");
+			// the bridge ends the session (as it does on a restart or a time-out)
+			string token = ((XmlDocument)api.listXML[1]).SelectSingleNode("//ACTION/LOGIN/MCU_USER_TOKEN").InnerText;
+			new WebClient().UploadString("http://" + api.mcuAddress + "/", "<TRANS_MCU><TRANS_COMMON_PARAMS><MCU_USER_TOKEN>" + token
+				+ "</MCU_USER_TOKEN></TRANS_COMMON_PARAMS><ACTION><LOGOUT /></ACTION></TRANS_MCU>");
+			Assert.True(api.SetPersonalLayout(1, 3, "personal", "1x2", new[] { 2, 1 }));
+			Assert.Equal(RmxApi.RmxApi.connectionState.connected, api.ConnectionState);
+		}
+
+		[Fact]
 		public void PollingReportsConferenceAndSiteManagerGroupsSites()
 		{
 			api.OnConfEvent += (s, e) => Seen("conf " + e.Conf.ID + " " + e.Conf.name + " tp=" + e.Conf.isTPMode + " speaker=" + e.Conf.speakerID + ": "

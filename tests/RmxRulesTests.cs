@@ -158,6 +158,7 @@ namespace Tests
 			api.confList.ConfInfoUpdate(summary.SelectNodes("CONF_SUMMARY"), out added);
 			Assert.True(added);
 			Assert.Equal(2, listEvents);
+			Assert.Equal("a", api.confList[0].name);
 			Assert.Equal("Bee", api.confList[1].name);
 			Assert.True(api.confList[1].isTPMode);
 

@@ -38,7 +38,7 @@ namespace RmxApi
 
         public int ID = -1;
         public int confToken = -1;
-        public string name = "unknown";
+        public string name = "";
         public bool transcoded = true;
         public int speakerID = -1;
         public int speakerIDPrevious = -1;

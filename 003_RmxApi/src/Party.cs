@@ -58,6 +58,7 @@ namespace RmxApi
             ID = p.ID;
             name = p.name;
             connected = p.connected;
+            attendState = p.attendState;
 
             recvInConfState = p.recvInConfState;
             hasVideo=p.hasVideo;
@@ -431,7 +432,7 @@ namespace RmxApi
             if(isPositive != this.videoInRatePositive)
             {
                 this.videoInRatePositive = isPositive;
-                this.avMcuAudioOnly = !videoInRatePositive;
+                this.avMcuAudioOnly = videoMuted || !videoInRatePositive;
                 if(isRealConnectLink)
                 {
                     Logger.Write("AV MCU Party rate " + this.videoInRatePositive + ", avMcuAudioOnly " + this.avMcuAudioOnly, "McuApiVerbose");

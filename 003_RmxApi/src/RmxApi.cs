@@ -1176,7 +1176,10 @@ namespace RmxApi
 						}
 						else
 						{
-							// it's possible HTTP fails if https://. perhaps fallback to HTTP isn't very "secure".
+							// only a bridge that serves no https on this address is tried over http; a time-out
+							// or any other failure keeps https
+							if (e.Status != WebExceptionStatus.ConnectFailure && e.Status != WebExceptionStatus.SecureChannelFailure)
+								throw;
 							TraceException("communicating with MCU using https failed:", e);
 							TraceLine("Changing to http for communication");
 							httpAddress = "http://";
@@ -1309,12 +1312,21 @@ namespace RmxApi
 				{
 					connState = connectionState.retrying;
 					reAuthenticating = true;
-					bool success1 = Connect(out reason);
-					if (success1 && connState == connectionState.connected)
+					try
 					{
-						success = SendReqGetResp(req, out respElem, out reason);
+						bool success1 = Connect(out reason);
+						if (success1 && connState == connectionState.connected)
+						{
+							// the request goes again with the tokens of the new login
+							req.SelectSingleNode("//TRANS_COMMON_PARAMS/MCU_TOKEN").InnerText = mcuInfo.McuIdToken.ToString();
+							req.SelectSingleNode("//TRANS_COMMON_PARAMS/MCU_USER_TOKEN").InnerText = mcuInfo.McuUsrToken.ToString();
+							success = SendReqGetResp(req, out respElem, out reason);
+						}
 					}
-					reAuthenticating = false;
+					finally
+					{
+						reAuthenticating = false;
+					}
 				}
 				else 
 				{

@@ -334,9 +334,8 @@ namespace RmxApi
                 if (name != partyInfo[0].name)
                 {
                     name = partyInfo[index].name;
-                    // This assigns the Party reference, so slot 0 and the original slot then point
-                    // at the same object.
-                    partyInfo[0] = partyInfo[index];
+                    // Slot 0 takes a copy, so it and the original slot stay separate objects.
+                    partyInfo[0].Copy(partyInfo[index]);
                     numParties = 1;
                 }
             }

@@ -153,6 +153,8 @@ namespace McuStandIn
 			Conf c;
 			Party p;
 			int since;
+			if (!what.StartsWith("TRANS_MCU ") && !sessions.ContainsKey(userToken))
+				throw new McuError(65561, "Session authentication failed"); // no login holds this token
 			switch (what)
 			{
 				case "TRANS_MCU LOGIN":
