@@ -191,7 +191,7 @@ namespace MultiLayoutTool
 
         /// <summary>
         /// This takes a type display name and gives the number of screens (parties) for it. Any
-        /// name not listed, including "TPX 306", "CTS 3000" and "TPX 100", gives 1.
+        /// name not listed, including "TPX 100", gives 1.
         /// </summary>
         public static int GetNumPartiesFromType(string siteType)
         {
@@ -208,7 +208,9 @@ namespace MultiLayoutTool
                     numParties = 2;
                     break;
                 case "OTX/ATX/TPX 300":
+                case "TPX 306":
                 case "3 screen":
+                case "CTS 3000":
                     numParties = 3;
                     break;
                 case "RPX 400":
@@ -526,11 +528,13 @@ namespace MultiLayoutTool
                 //Loop through all tempParties, update source if applicable
                 foreach (TempParty tempParty in tempSite.sitepartylist)
                 {
+                    // A party of the renamed site is the bare old name (single-party type) or the
+                    // old name plus its codec digit, so "RoomB1" stays when "Room" is renamed.
                     // A party name keeps at most its last character, which is its codec digit.
                     // With a single-party site type, Substring(Length) is empty, so the party
                     // takes the bare new site name; otherwise "Room2" renamed to "Hall" becomes
                     // "Hall2".
-                    if (tempParty.partyname.StartsWith(origName))
+                    if (tempParty.partyname.Equals(IsSingleParty(tempSite.type) ? origName : origName + GetWhichCodec(tempParty.partyname)))
                     {
                         if (IsSingleParty(tempSite.type))
                         {
@@ -546,8 +550,8 @@ namespace MultiLayoutTool
                     for (int i = 0; i < tempParty.sources.Length; i++)
                     {
                         // "Auto" and "Blank" are placeholder sources, not party names, so they are
-                        // skipped even when the old site name is a prefix of them.
-                        if (!tempParty.sources[i].Equals("Auto") && !tempParty.sources[i].Equals("Blank") && tempParty.sources[i].StartsWith(origName))
+                        // skipped even for a site of that name. Other sources match as party names do.
+                        if (!tempParty.sources[i].Equals("Auto") && !tempParty.sources[i].Equals("Blank") && tempParty.sources[i].Equals(IsSingleParty(GetEnumValueFromSiteType(selectedSiteType)) ? origName : origName + GetWhichCodec(tempParty.sources[i])))
                         {
                             // The suffix rule follows the new site type chosen here, not the type
                             // stored on the site, because sources in every site point at this
@@ -600,16 +604,17 @@ namespace MultiLayoutTool
                             {
                                 for (int i = 0; i < tempParty.sources.Length; i++)
                                 {
-                                    if (tempParty.sources[i].StartsWith(siteName))
+                                    if (tempParty.sources[i].Equals(siteName + GetWhichCodec(tempParty.sources[i])))
                                     {
                                         // When collapsing to one party, a source that named party
                                         // 1 ("Site1") is rewritten to the bare site name. A source
-                                        // that named a dropped party becomes "Blank".
+                                        // that named a dropped party becomes "Blank"; one naming a
+                                        // kept party stays.
                                         if (historyParties == 1 && tempParty.sources[i].EndsWith("1"))
                                         {
                                             tempParty.sources[i] = siteName;
                                         }
-                                        else
+                                        else if (int.Parse(GetWhichCodec(tempParty.sources[i])) > historyParties)
                                         {
                                             tempParty.sources[i] = "Blank";
                                         }
@@ -628,6 +633,26 @@ namespace MultiLayoutTool
                 // added in this call are given this same array.
                 string[] tempSources = new string[1];
                 tempSources[0] = "Blank";
+
+                // A single party had the bare site name; growing makes it party 1 ("Site1"), as
+                // BuildPartySelectionList lists it, in the sources too.
+                if (currentParties == 1 && historyParties > 1)
+                {
+                    ((TempParty)tempSite.sitepartylist[0]).partyname = siteName + "1";
+                    foreach (TempSite tempSite1 in tempSiteList)
+                    {
+                        foreach (TempParty tempParty in tempSite1.sitepartylist)
+                        {
+                            for (int i = 0; i < tempParty.sources.Length; i++)
+                            {
+                                if (tempParty.sources[i].Equals(siteName))
+                                {
+                                    tempParty.sources[i] = siteName + "1";
+                                }
+                            }
+                        }
+                    }
+                }
 
                 while (tempSite.sitepartylist.Count < historyParties)
                 {
