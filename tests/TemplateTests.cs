@@ -97,6 +97,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ADelayedReadWaitsWhileTheFileIsLocked()
+		{
+			string folder = UserSettings.getUserDataPath();
+			File.WriteAllText(folder + "/shared.xml", "");
+			FileLock fileLock = new FileLock(folder, "shared.xml");
+			ManualResetEvent changed = new ManualResetEvent(false), read = new ManualResetEvent(false);
+			FileStream readFrom = null;
+			fileLock.OnFileChangeEvent += delegate { changed.Set(); };
+			fileLock.OnFileReadEvent += delegate(object sender, FileLock.fileReadEventArgs ev) { readFrom = ev.FS; fileLock.Unlock(); read.Set(); };
+
+			// another writer's change is read 500 ms later, while this program holds the lock
+			File.WriteAllText(folder + "/shared.xml", "theirs");
+			Assert.True(changed.WaitOne(5000));
+			FileStream mine = fileLock.Lock();
+			Assert.False(read.WaitOne(1000));
+			Assert.True(mine.CanWrite);
+			fileLock.Unlock();
+			Assert.True(read.WaitOne(2000));
+			Assert.NotSame(mine, readFrom);
+			fileLock.Dispose();
+		}
+
+		[Fact]
 		public void AutoLayoutTakesAUserTemplate()
 		{
 			int next = 1;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
@@ -13,10 +14,14 @@ namespace MultiLayoutTool
 	{
         internal void Dispose()
         {
-            // Stops any pending delayed read before releasing the lock, so the callback cannot
-            // relock after disposal.
+            // Stops any pending delayed read before releasing the lock, and marks the lock
+            // disposed, so a callback already running neither relocks nor reschedules.
             readTimer.Change(-1, -1);
-            Unlock();
+            lock (this)
+            {
+                bIsDisposed = true;
+                Unlock();
+            }
             if (fsw != null)
             {
                 fsw.EnableRaisingEvents = false;
@@ -108,6 +113,7 @@ namespace MultiLayoutTool
 
         const int readTimeDelay = 500;
         bool bIsLocked = false;
+        bool bIsDisposed = false;
         System.IO.FileStream fs;
 
         public System.IO.FileStream Lock()
@@ -129,6 +135,9 @@ namespace MultiLayoutTool
             return fs;
         }
 
+        // Synchronized, as are Unlock and the delayed read's check, since the timer callback
+        // runs on a pool thread.
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public System.IO.FileStream LockNoRetry()
         {
              // When already locked, returns the stream already held; an earlier failed attempt
@@ -161,6 +170,7 @@ namespace MultiLayoutTool
              return fs;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Unlock ()
         {
             // Unlock without a held lock does nothing, so calling it twice is harmless.
@@ -187,13 +197,21 @@ namespace MultiLayoutTool
             if (OnFileReadEvent != null)
             {
                 // The stream is passed to the handler still locked; the handler must call Unlock
-                // or the file stays held and watching stays off.
-                LockNoRetry();
-                if (fs != null)
+                // or the file stays held and watching stays off. A lock the owner holds is not
+                // handed over: the file counts as busy.
+                System.IO.FileStream held = null;
+                lock (this)
                 {
-                    OnFileReadEvent(this, new fileReadEventArgs(fs));
+                    if (!bIsLocked && !bIsDisposed)
+                    {
+                        held = LockNoRetry();
+                    }
                 }
-                else
+                if (held != null)
+                {
+                    OnFileReadEvent(this, new fileReadEventArgs(held));
+                }
+                else if (!bIsDisposed)
                 {
                     // The file is busy, so the read is retried after another 500 ms until a lock
                     // succeeds.
