@@ -135,6 +135,30 @@ namespace Tests
 			Assert.False(closed.saved);
 			Assert.Equal(new[] { "NY1", "NY2", "NY3" }, new[] { Party(closed.sitePartyList[0]).partyname, Party(closed.sitePartyList[1]).partyname, Party(closed.sitePartyList[2]).partyname });
 			Assert.Equal("1and12", Party(closed.sitePartyList[0]).layout);
+
+			// A template site that the site list lacks keeps the count passed in.
+			form = new layoutForm();
+			form.tempPartyList = closed.sitePartyList;
+			form.initialize("UpdateTemplate", null, null, new ArrayList(Conference().GetRange(1, 2)), "NY", false, 3);
+			lc = Open(form).layoutControls;
+			Assert.Equal(new[] { "2x2DownLFlex", "1and12", "1x2Flex" }, new[] { lc[0].LayoutType, lc[1].LayoutType, lc[2].LayoutType });
+			Assert.Equal(new[] { "LA2", "Blank" }, Texts(lc[2].view1x2Flex.cbCells));
+			form.Close();
+		}
+
+		[Fact]
+		public void ALayoutThatNoViewShowsIsSavedAsABlank1x1()
+		{
+			List<ConfSite> plist = Conference();
+			plist[0].initLayout(0, "personal", "1and3");
+			layoutForm form = new layoutForm();
+			form.initialize("CreateTemplate", "Conf", plist, null, "NY", false, 3);
+			Open(form).btnSaveClose.PerformClick();
+
+			TempParty ny1 = Party(closed.sitePartyList[0]);
+			Assert.Equal(new[] { "NY1", "NY2", "NY3" }, new[] { ny1.partyname, Party(closed.sitePartyList[1]).partyname, Party(closed.sitePartyList[2]).partyname });
+			Assert.Equal("1x1", ny1.layout);
+			Assert.Equal(new[] { "Blank" }, ny1.sources);
 		}
 
 		[Fact]

@@ -290,10 +290,14 @@ namespace MultiLayoutTool
                 //user's template is showing a site that doesn't appear in a conf
                 confSiteList = siteList;
                 destination = ConfHelper.FindSiteInList(SelectedSite, confSiteList);
-                // As in the create path without a list, the site's party count overrides nparties.
-                numOfEndpoints = destination.Numofparties;
-                selectedPartyList = SiteLayoutHelper.BuildPartySelectionList(SelectedSite, destination.Numofparties);
-                siteType = SiteLayoutHelper.GetEnumValueFromSiteType(destination.Type);
+                // As in the create path without a list, the site's party count overrides nparties;
+                // a site missing from the list keeps nparties and the site type.
+                numOfEndpoints = (destination != null) ? destination.Numofparties : nparties;
+                selectedPartyList = SiteLayoutHelper.BuildPartySelectionList(SelectedSite, numOfEndpoints);
+                if (destination != null)
+                {
+                    siteType = SiteLayoutHelper.GetEnumValueFromSiteType(destination.Type);
+                }
                 foreach (ConfSite cs in confSiteList)
                 {
                     for (int i = 0; i < cs.Numofparties; i++)
@@ -844,6 +848,9 @@ namespace MultiLayoutTool
 
                     default:
                     {
+                        // An arrangement that no view shows is saved as a blank 1x1, as a
+                        // control without a destination site shows it.
+                        temp = new TempParty(partyName, codec, "1x1", new string[] { "Blank" }, i);
                         break;
                     }
                 }
