@@ -198,7 +198,8 @@ namespace MultiLayoutTool
             {
                 // The stream is passed to the handler still locked; the handler must call Unlock
                 // or the file stays held and watching stays off. A lock the owner holds is not
-                // handed over: the file counts as busy.
+                // handed over: the file counts as busy. Nor is the handler's: the owner's Lock
+                // waits until the handler is done.
                 System.IO.FileStream held = null;
                 lock (this)
                 {
@@ -206,12 +207,12 @@ namespace MultiLayoutTool
                     {
                         held = LockNoRetry();
                     }
+                    if (held != null)
+                    {
+                        OnFileReadEvent(this, new fileReadEventArgs(held));
+                    }
                 }
-                if (held != null)
-                {
-                    OnFileReadEvent(this, new fileReadEventArgs(held));
-                }
-                else if (!bIsDisposed)
+                if (held == null && !bIsDisposed)
                 {
                     // The file is busy, so the read is retried after another 500 ms until a lock
                     // succeeds.

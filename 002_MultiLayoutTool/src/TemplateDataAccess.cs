@@ -145,13 +145,14 @@ namespace MultiLayoutTool
         /// </summary>
         private TemplateErrCode Save(int templateID, Action change)
         {
+            // The file first: a delayed read holds it while it waits for this object.
+            FileStream fs = fileLock.Lock();
+            if (fs == null)
+            {
+                return TemplateErrCode.LockFailed;
+            }
             lock (this)
             {
-                FileStream fs = fileLock.Lock();
-                if (fs == null)
-                {
-                    return TemplateErrCode.LockFailed;
-                }
                 TemplateErrCode err = TemplateErrCode.ExceptionReading;
                 try
                 {
