@@ -39,7 +39,6 @@ namespace MLAService
         /// </summary>
         public static bool AnotherInstanceExists()
         {
-            Process currentProcess = Process.GetCurrentProcess();
             var mlaInstances = Process.GetProcessesByName("MultipointLayoutApplication");
 
             foreach (var instance in mlaInstances)
@@ -69,8 +68,7 @@ namespace MLAService
                     // is used as the directory.
                     if (key.Contains("Multipoint Layout Application"))
                     {
-                        string directoryPath = key;
-                        var directory = new DirectoryInfo(directoryPath);
+                        var directory = new DirectoryInfo(key);
                         var files = directory.GetFiles("*.*", SearchOption.AllDirectories);
                         var appFile = files.Where(file => file.Extension == ".exe")
                         .Where(file => file.Name.IndexOf("MultipointLayoutApplication", StringComparison.CurrentCultureIgnoreCase) >= 0)
@@ -79,8 +77,8 @@ namespace MLAService
 
                         if (appFile != null)
                         {
-                            var appProcess = new ProcessStartInfo(appFile.FullName ?? "");
-                            var process = Process.Start(appProcess);
+                            var startInfo = new ProcessStartInfo(appFile.FullName);
+                            var process = Process.Start(startInfo);
                             process.EnableRaisingEvents = true;
                             // one copy, even where the records name a folder and its subfolders
                             break;
@@ -143,7 +141,7 @@ namespace MLAService
                 {
                     string errorMessage = errorOutput.Task.Unwrap().Result;
                     
-                    tcs.SetException(new InvalidOperationException("The process did " + "" +
+                    tcs.SetException(new InvalidOperationException("The process did " +
                         "not exit correctly. The corresponding error message was: " + errorMessage));
                 }
                 else
