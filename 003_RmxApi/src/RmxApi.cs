@@ -769,8 +769,7 @@ namespace RmxApi
 			AddTextElement(req, loginElem, "USER_NAME", username);
 			AddTextElement(req, loginElem, "PASSWORD", password);
 			AddTextElement(req, loginElem, "STATION_NAME", "MLA." + SystemInformation.ComputerName);
-			string compress = "true";
-			AddTextElement(req, loginElem, "COMPRESSION", compress);
+			AddTextElement(req, loginElem, "COMPRESSION", "true");
 		}
 
 		private void BuildConferenceListReq(out XmlDocument req)
@@ -1143,7 +1142,7 @@ namespace RmxApi
 
 			Stream requestStream = null;
 			Stream responseStream = null;
-			Stream respC422No422Stream = null;
+			Stream zlibStream = null;
 			StreamReader readStream = null;
 			HttpWebRequest http = null;
 
@@ -1208,14 +1207,12 @@ namespace RmxApi
 					HttpWebResponse response = (HttpWebResponse)http.GetResponse(); // waits here until the response comes back
 					try
 					{
-						var stream = response.GetResponseStream();
-						responseStream = stream;
+						responseStream = response.GetResponseStream();
 
 						// check to see if its zcompressed
 						if (response.ContentEncoding.ToLower().Contains("zip"))
 						{
-							ZlibStream zlibStream = new ZlibStream(stream, CompressionMode.Decompress);
-							respC422No422Stream = zlibStream;
+							zlibStream = new ZlibStream(responseStream, CompressionMode.Decompress);
 
 							readStream = new StreamReader(zlibStream, encoding);
 							respDoc.Load(readStream);
@@ -1247,7 +1244,7 @@ namespace RmxApi
 					{
 						if (response != null)
 						{
-							((IDisposable)response).Dispose();
+							response.Dispose();
 						}
 					}
 				}
@@ -1268,8 +1265,8 @@ namespace RmxApi
 					requestStream.Close();
 				if (responseStream != null)
 					responseStream.Close();
-				if (respC422No422Stream != null)
-					respC422No422Stream.Close();
+				if (zlibStream != null)
+					zlibStream.Close();
 				if (readStream != null)
 					readStream.Close();
 
@@ -1314,8 +1311,8 @@ namespace RmxApi
 					reAuthenticating = true;
 					try
 					{
-						bool success1 = Connect(out reason);
-						if (success1 && connState == connectionState.connected)
+						bool reconnected = Connect(out reason);
+						if (reconnected && connState == connectionState.connected)
 						{
 							// the request goes again with the tokens of the new login
 							req.SelectSingleNode("//TRANS_COMMON_PARAMS/MCU_TOKEN").InnerText = mcuInfo.McuIdToken.ToString();
@@ -1363,9 +1360,7 @@ namespace RmxApi
 
 		private string RemovePasswordFromXml(string inputXML)
 		{
-			string result = inputXML;
-			result = Regex.Replace(inputXML, "<PASSWORD>.*</PASSWORD>", "<PASSWORD>xxx</PASSWORD>");
-			return result;
+			return Regex.Replace(inputXML, "<PASSWORD>.*</PASSWORD>", "<PASSWORD>xxx</PASSWORD>");
 		}
 
 		private void confListTimerCB(object stateInfo)

@@ -125,8 +125,7 @@ namespace RmxApi
             Match m = r.Match(siteName);
             if (m.Success)
             {
-                string mode = m.Groups[1].Value;
-                return mode;
+                return m.Groups[1].Value;
             }
             else 
             {
