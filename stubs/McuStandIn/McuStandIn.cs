@@ -1,4 +1,4 @@
-// Stand-in for the video bridge (MCU) that 003_RmxApi (RmxApi.cs) talks to in XML over HTTP; none can be
+// Stand-in for the video bridge (MCU) that RmxApi (RmxApi.cs) talks to in XML over HTTP; none can be
 // had here. Usage: McuStandIn.exe PORT STATEFILE. It listens on http://127.0.0.1:PORT/ (plain HTTP), holds
 // the login and the conferences of STATEFILE (see sample.xml beside this file), answers every transaction
 // RmxApi builds from that state and changes the state as the requests ask. Each change raises the object
