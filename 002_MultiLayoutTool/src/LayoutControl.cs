@@ -769,9 +769,9 @@ namespace MultiLayoutTool
                   cbcells[a].Items.Clear();
                   // Each element is cast to string, so a non-string entry throws
                   // InvalidCastException. Duplicate entries appear once per occurrence.
-                  foreach (string items in videosourcelist)
+                  foreach (string source in videosourcelist)
                   {
-                      cbcells[a].Items.Add(items);
+                      cbcells[a].Items.Add(source);
                   }
                   // Auto and Blank are inserted after the sources are added, so they always sit at
                   // indexes 0 and 1, ahead of the sorted sources. For example, a list of {"CamB",

@@ -216,11 +216,11 @@ namespace MultiLayoutTool
                         {
                             for (int i = 0; i < cs.Numofparties; i++)
                             {
-                                string tempstr, tempid;
+                                string partyName, partyId;
                                 //if we're adding this to a list of circuits, we want to include technos
                                 //that are TRANS to allow multiple equipment types.
-                                cs.GetNameID(i, out tempstr, out tempid);
-                                selectedPartyList.Add(tempstr);
+                                cs.GetNameID(i, out partyName, out partyId);
+                                selectedPartyList.Add(partyName);
                                 siteType = SiteLayoutHelper.GetEnumValueFromSiteType(cs.Type);
                             }
                         }
@@ -232,18 +232,18 @@ namespace MultiLayoutTool
                         //from the list of sources
                         for (int i = 0; i < cs.Numofparties; i++)
                         {
-                            string tempstr, tempid;
+                            string partyName, partyId;
                             // The two tests differ only in includedisconnectedsite, so each party
                             // is added at most once. Audio-only sites never become video sources.
                             if ((includedisconnectedsite == true) && (!cs.AudioOnly()))
                             {
-                                cs.GetNameID(i, out tempstr, out tempid);
-                                confPartyList.Add(tempstr);
+                                cs.GetNameID(i, out partyName, out partyId);
+                                confPartyList.Add(partyName);
                             }
                             if ((includedisconnectedsite == false) && (!cs.AudioOnly()) && cs.IsConnected())
                             {
-                                cs.GetNameID(i, out tempstr, out tempid);
-                                confPartyList.Add(tempstr);
+                                cs.GetNameID(i, out partyName, out partyId);
+                                confPartyList.Add(partyName);
                             }
 
                         }
@@ -272,9 +272,9 @@ namespace MultiLayoutTool
                     {
                         for (int i = 0; i < cs.Numofparties; i++)
                         {
-                            string tempstr, tempid;
-                            cs.GetNameID(i, out tempstr, out tempid);
-                            confPartyList.Add(tempstr);                           
+                            string partyName, partyId;
+                            cs.GetNameID(i, out partyName, out partyId);
+                            confPartyList.Add(partyName);                           
                         }
                     }
 
@@ -302,9 +302,9 @@ namespace MultiLayoutTool
                 {
                     for (int i = 0; i < cs.Numofparties; i++)
                     {
-                        string tempstr, tempid;
-                        cs.GetNameID(i, out tempstr, out tempid);
-                        confPartyList.Add(tempstr);
+                        string partyName, partyId;
+                        cs.GetNameID(i, out partyName, out partyId);
+                        confPartyList.Add(partyName);
                     }
                 }
             }
@@ -1125,29 +1125,29 @@ namespace MultiLayoutTool
 
         /// <summary>
         /// Fill the cells of a layout view with the sources forced in the
-        /// given layout: -1 is blank, -2 is auto, anything else is a party ID.
+        /// given layout: CELL_BLANK is blank, CELL_AUTO is auto, anything else is a party ID.
         /// </summary>
-        private void loadSourceFromLayout(int i, UserControl ctrl, ComboBox[] cell, RmxApi.LayoutInfo layout,
+        private void loadSourceFromLayout(int i, UserControl ctrl, ComboBox[] cells, RmxApi.LayoutInfo layout,
             int count, int x, int y)
         {
             // The choices for the first count cells are loaded before their text is set. count is
             // also how many forceIDs are read, so forceIDs needs at least that many entries; the
             // caller's initForce sizes it from the arrangement.
-            this.layoutControls[i].loadComboBoxItems(cell, count);
+            this.layoutControls[i].loadComboBoxItems(cells, count);
             for (int j = 0; j < count; j++)
             {
                 ConfSite site = null;
                 int partyIndex = -1;
                 string source = "unknown";
-                // -1 and -2 are fixed markers. Any other value is a party ID, looked up across
+                // CELL_BLANK and CELL_AUTO are fixed markers. Any other value is a party ID, looked up across
                 // confSiteList, and the lookup supplies the name shown in the cell.
                 int forceID = layout.forceIDs[j];
 
-                if (forceID == -1)
+                if (forceID == RmxApi.LayoutInfo.CELL_BLANK)
                 {
                     source = "Blank";
                 }
-                else if (forceID == -2)
+                else if (forceID == RmxApi.LayoutInfo.CELL_AUTO)
                 {
                     source = "Auto";
                 }
@@ -1156,7 +1156,7 @@ namespace MultiLayoutTool
                     ConfHelper.FindPartyFromID(this.confSiteList, forceID, out site, out partyIndex, out source);
                 }
 
-                cell[j].Text = source;
+                cells[j].Text = source;
             }
 
             ctrl.Location = new Point(x, y);
