@@ -34,8 +34,8 @@ namespace MultiLayoutTool
             float maxWidth = 0;
             Graphics g = cb.CreateGraphics();
 
-            foreach (var cbo in cb.Items)
-                maxWidth = Math.Max(maxWidth, g.MeasureString(cbo.ToString(), cb.Font).Width);
+            foreach (var item in cb.Items)
+                maxWidth = Math.Max(maxWidth, g.MeasureString(item.ToString(), cb.Font).Width);
 
             // Adds 50 px of padding; a longest entry of 93.4 px gives 143, the designer width.
             maxWidth += 50;

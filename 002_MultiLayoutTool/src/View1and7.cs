@@ -64,14 +64,14 @@ namespace MultiLayoutTool
             if (!text.Equals("Auto") && !text.Equals("Blank"))
             {
                 // we reset the selection, if we find a match for the same selection everywhere.
-                for (int cells = 0; cells < this.cbCells.Length; cells++)
+                for (int i = 0; i < this.cbCells.Length; i++)
                 {
-                    if (this.cbCells[cells] != cb && this.cbCells[cells].SelectedItem != null && this.cbCells[cells].SelectedItem.ToString().Equals(text))
+                    if (this.cbCells[i] != cb && this.cbCells[i].SelectedItem != null && this.cbCells[i].SelectedItem.ToString().Equals(text))
                     {
                         // On a DropDownList this selects Auto and fires that cell's own handler.
                         // That refreshes its srcCells entry, and the loop stops there because Auto
                         // is exempt.
-                        this.cbCells[cells].Text = "Auto";
+                        this.cbCells[i].Text = "Auto";
                     }
                 }
             }

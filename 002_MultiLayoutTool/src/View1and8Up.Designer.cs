@@ -56,10 +56,10 @@ namespace MultiLayoutTool
             }
 
             maxLen += 50; // add room for the scroll bar width
-            int ml = (int)decimal.Round( (decimal)maxLen, 0 );
-            if ( ml > cb.DropDownWidth )
+            int newWidth = (int)decimal.Round( (decimal)maxLen, 0 );
+            if ( newWidth > cb.DropDownWidth )
             {
-                cb.DropDownWidth = ml;
+                cb.DropDownWidth = newWidth;
             }
 
             g.Dispose();

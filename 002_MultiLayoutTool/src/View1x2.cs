@@ -32,9 +32,9 @@ namespace MultiLayoutTool
                 longest = System.Math.Max(longest, graphics.MeasureString(item.ToString(), box.Font).Width);
             }
             longest += 50;
-            int longest2 = (int)decimal.Round((decimal)longest, 0);
-            if (longest2 > box.DropDownWidth)
-                box.DropDownWidth = longest2;
+            int newWidth = (int)decimal.Round((decimal)longest, 0);
+            if (newWidth > box.DropDownWidth)
+                box.DropDownWidth = newWidth;
             graphics.Dispose();
         }
 

@@ -53,10 +53,10 @@ namespace MultiLayoutTool
                 width = Math.Max(width, g.MeasureString(obj.ToString(), senderComboBox.Font).Width);
             }
             width += 50;  //buffer
-            int vert_scroll_width = (int)Math.Round((decimal)(float)width, 0);
-            if (vert_scroll_width > senderComboBox.DropDownWidth)
+            int newWidth = (int)Math.Round((decimal)width, 0);
+            if (newWidth > senderComboBox.DropDownWidth)
             {
-                senderComboBox.DropDownWidth = vert_scroll_width;
+                senderComboBox.DropDownWidth = newWidth;
             }
             g.Dispose();
         }

@@ -36,9 +36,9 @@ namespace MultiLayoutTool
             // Pads 50 pixels past the widest item, so 120.4 becomes 170. The width only grows,
             // never below the designer's 143. Items are measured only when the handle is created.
             longest += 50;
-            int longest2 = (int)decimal.Round((decimal)longest, 0);
-            if (longest2 > box.DropDownWidth)
-                box.DropDownWidth = longest2;
+            int newWidth = (int)decimal.Round((decimal)longest, 0);
+            if (newWidth > box.DropDownWidth)
+                box.DropDownWidth = newWidth;
             graphics.Dispose();
         }
 
