@@ -191,38 +191,38 @@ namespace MultiLayoutTool
             get 
             {
                 // Any site type not listed below, including a new one, displays as "Unknown".
-                string b = "Unknown";
+                string typeName = "Unknown";
 
                 switch (apiSite.Type)
                 {
                     case RmxApi.Site.SiteType.STANDALONE:
-                        b = "Standalone";
+                        typeName = "Standalone";
                         break;
                     case RmxApi.Site.SiteType.RPX_400:
-                        b = "RPX 400";
+                        typeName = "RPX 400";
                         break;
                     case RmxApi.Site.SiteType.RPX_200:
-                        b = "RPX 200";
+                        typeName = "RPX 200";
                         break;
                     case RmxApi.Site.SiteType.TPX_300:
-                        b = "TPX 306";
+                        typeName = "TPX 306";
                         break;
                     case RmxApi.Site.SiteType.TPX_200:
-                        b = "TPX 204";
+                        typeName = "TPX 204";
                         break;
                     case RmxApi.Site.SiteType.TPX_100:
-                        b = "TPX 100";
+                        typeName = "TPX 100";
                         break;
                     case RmxApi.Site.SiteType.CTS_3000:
-                        b = "CTS 3000";
+                        typeName = "CTS 3000";
                         break;
                     case RmxApi.Site.SiteType.CTS_1000:
-                        b = "CTS 1000";
+                        typeName = "CTS 1000";
                         break;
                     default:
                         break;
                 }
-                return b;
+                return typeName;
             }
         }//end of get
 
@@ -339,8 +339,7 @@ namespace MultiLayoutTool
         {
             // Returns whatever setCellSource last stored for this cell, or the value initForce
             // left there if none was set.
-            int source = apiSite.partyInfo[whichParty].LayoutInfo.forceIDs[cell];
-            return source;
+            return apiSite.partyInfo[whichParty].LayoutInfo.forceIDs[cell];
         }
 
         /// <summary>
@@ -402,8 +401,7 @@ namespace MultiLayoutTool
                 s.partyInfo[i - 1] = party;
             }
 
-            ConfSite conf = new ConfSite(confName, s);
-            return conf;
+            return new ConfSite(confName, s);
         }
 
         /// <summary>

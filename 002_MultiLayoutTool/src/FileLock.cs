@@ -16,7 +16,7 @@ namespace MultiLayoutTool
         {
             // Stops any pending delayed read before releasing the lock, and marks the lock
             // disposed, so a callback already running neither relocks nor reschedules.
-            readTimer.Change(-1, -1);
+            readTimer.Change(Timeout.Infinite, Timeout.Infinite);
             lock (this)
             {
                 bIsDisposed = true;
@@ -103,7 +103,7 @@ namespace MultiLayoutTool
              Logger.Write("File event: " + e.Name+ " " + e.ChangeType);
              // Each write event restarts the 500 ms delay, so a burst of writes leads to one read
              // 500 ms after the last.
-             readTimer.Change(readTimeDelay, -1);
+             readTimer.Change(readTimeDelay, Timeout.Infinite);
             
              if (OnFileChangeEvent != null)
              {
@@ -192,7 +192,7 @@ namespace MultiLayoutTool
         void ReadTimerCallback(object stateInfo)
         {
             // One-shot timer; cleared first so the read runs once unless it is rescheduled below.
-            readTimer.Change(-1, -1);
+            readTimer.Change(Timeout.Infinite, Timeout.Infinite);
             
             if (OnFileReadEvent != null)
             {
@@ -216,7 +216,7 @@ namespace MultiLayoutTool
                 {
                     // The file is busy, so the read is retried after another 500 ms until a lock
                     // succeeds.
-                    readTimer.Change(readTimeDelay, -1);
+                    readTimer.Change(readTimeDelay, Timeout.Infinite);
                 }
             }
         }

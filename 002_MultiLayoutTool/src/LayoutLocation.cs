@@ -21,10 +21,10 @@ namespace MultiLayoutTool
             destCell = 1;
         }
 
-        public LayoutLocation(int d, int c, string arrangement)
+        public LayoutLocation(int display, int cell, string arrangement)
         {
-            destDisplay = d;
-            destCell = c;
+            destDisplay = display;
+            destCell = cell;
             // Must run after destCell is set, because some arrangements size cell 1 or 2
             // differently from the rest.
             size = GetCellSize(arrangement);

@@ -46,8 +46,7 @@ namespace MultiLayoutTool
         /// </summary>
         public static new UserSettings Restore()
         {
-            MCULoginSettings mcuTemp = (MCULoginSettings) UserSettings.Restore(new System.Xml.Serialization.XmlSerializer(typeof(MCULoginSettings)), "MCULoginSettings.xml");
-            return mcuTemp;
+            return (MCULoginSettings) UserSettings.Restore(new System.Xml.Serialization.XmlSerializer(typeof(MCULoginSettings)), "MCULoginSettings.xml");
         }
         
         public byte[] StrToByteArray(string str)
@@ -66,30 +65,26 @@ namespace MultiLayoutTool
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
             return encoding.GetString(barr, 0, barr.Length);
         }
-        public bool SaveMcu(ArrayList myList, bool reconnect)
+        public bool SaveMcu(ArrayList mcuList, bool reconnect)
         {
-            bool rValue = false;
-            mcuLogin.Mcus = new MCU[myList.Count];
-            for (int i = 0; i < (int)myList.Count; i++)
+            mcuLogin.Mcus = new MCU[mcuList.Count];
+            for (int i = 0; i < mcuList.Count; i++)
             {
                 mcuLogin.Mcus[i] = new MCU();
                 // Every list element must be McuInfo, or the cast throws.
-                McuInfo m = (McuInfo)myList[i];
+                McuInfo m = (McuInfo)mcuList[i];
                 mcuLogin.Mcus[i].MCUType = m.mcuName;
                 mcuLogin.Mcus[i].MCUIp = m.mcuIP;
                 mcuLogin.Mcus[i].MCUUsername = m.mcuUser;
-                string pw = m.mcuPW;
                 // Uses the current Windows user's key, so only that user on that machine can
                 // decrypt it. The same entropy must be passed to Decrypt in GetMcus.
-                string ciphertext = DPAPI.Encrypt(DPAPI.KeyType.UserKey, pw, entropy, "My Data");
-                mcuLogin.Mcus[i].MCUPassword = ciphertext;
+                mcuLogin.Mcus[i].MCUPassword = DPAPI.Encrypt(DPAPI.KeyType.UserKey, m.mcuPW, entropy, "My Data");
                 mcuLogin.Mcus[i].MCUAuto = m.mcuAuto;
             }
             mcuLogin.Reconnect = reconnect;
             // Writes the whole object, including template path and disconnected-site flag, along
             // with the bridges.
-            rValue = this.Save();
-            return rValue;
+            return this.Save();
         }
 
         public ArrayList GetMcus() 
@@ -132,9 +127,9 @@ namespace MultiLayoutTool
             return mcuLogin.DisconnectedSiteSetting;
         }
 
-        public void SetDisconnectedSiteSetting(bool includedisconnetedsite)
+        public void SetDisconnectedSiteSetting(bool includeDisconnectedSites)
         {
-            mcuLogin.DisconnectedSiteSetting = includedisconnetedsite;
+            mcuLogin.DisconnectedSiteSetting = includeDisconnectedSites;
         }
     }
 }

@@ -49,19 +49,19 @@ namespace MultiLayoutTool
             // Comparing with null or another type throws rather than ordering it.
             if (!(obj is TempParty)) throw new InvalidCastException("Invalid object type!");
 
-            TempParty gob = (TempParty)obj;
+            TempParty other = (TempParty)obj;
 
             switch (sortby)
             {
                 case eSortBy.DISPLAYPOSITION:
-                    return this.dispposition.CompareTo(gob.dispposition);
+                    return this.dispposition.CompareTo(other.dispposition);
 
                 case eSortBy.CODEC:
                     // Throws if this party's codec is null; string comparison is
                     // culture-sensitive.
-                    return this.codec.CompareTo(gob.codec);
+                    return this.codec.CompareTo(other.codec);
             }
-            return this.codec.CompareTo(gob.codec);
+            return this.codec.CompareTo(other.codec);
         }
 
     }

@@ -25,22 +25,19 @@ namespace MultiLayoutTool
 		{
 			// Reading UserAppDataPath creates a per-version folder. It is deleted at once so no
 			// empty folder is left behind, and this throws if that folder is not empty.
-			string temp = System.Windows.Forms.Application.UserAppDataPath;
-            System.IO.Directory.Delete(temp);
+			string versionFolder = System.Windows.Forms.Application.UserAppDataPath;
+            System.IO.Directory.Delete(versionFolder);
             // Cuts off the last segment, so settings sit one level above the version folder and
             // are shared across versions.
-            string usersettingpath = temp.Substring(0, temp.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
-			return usersettingpath;
+            return versionFolder.Substring(0, versionFolder.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 		}
 		
 		public static string getAllUsersDataPath()
 		{
-			string temp = System.Windows.Forms.Application.CommonAppDataPath;
+			string versionFolder = System.Windows.Forms.Application.CommonAppDataPath;
             // Same as above for the all-users folder.
-            System.IO.Directory.Delete(temp);
-            string usersettingpath = temp.Substring(0, temp.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
-		
-			return usersettingpath;
+            System.IO.Directory.Delete(versionFolder);
+            return versionFolder.Substring(0, versionFolder.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 		}
 
         /// <summary>
