@@ -331,7 +331,7 @@ namespace RmxApi
 			listXML = new ArrayList();
 			confList.api = this;
 
-			confListTimer = new System.Threading.Timer(confListTimerCB, null, -1, confListPeriod);
+			confListTimer = new System.Threading.Timer(confListTimerCB, null, Timeout.Infinite, confListPeriod);
 			siteManager = new SiteManager(this);
 
 			mcuInfo = new McuInfo();
@@ -484,7 +484,7 @@ namespace RmxApi
 				  try
 				  {
 					  success = false;
-					  confListTimer.Change(-1, -1); // stop polling
+					  confListTimer.Change(Timeout.Infinite, Timeout.Infinite); // stop polling
 					  XmlElement actionElem;
 					  XmlElement e = BuildCommonRequest(req, "TRANS_MCU", "LOGOUT", out actionElem);
 
@@ -505,7 +505,7 @@ namespace RmxApi
 				else if (connState == connectionState.retrying)
 				{
 					// stop retrying
-					confListTimer.Change(-1, -1); // stop polling
+					confListTimer.Change(Timeout.Infinite, Timeout.Infinite); // stop polling
 					connState = connectionState.disconnected;
 					Microsoft.Practices.EnterpriseLibrary.Logging.Logger.Write("Was retrying, now disconnected from MCU  " + mcuAddress,
 						"Information" //category
@@ -1371,7 +1371,7 @@ namespace RmxApi
 
 			lock (disconnectMutex)
 			{
-				confListTimer.Change(-1, -1);
+				confListTimer.Change(Timeout.Infinite, Timeout.Infinite);
 
 				if (connState == connectionState.connected)
 				{
@@ -1396,7 +1396,7 @@ namespace RmxApi
 						{
 							TraceLine("WARNING trouble with MCU communication, disconnected");
 							connState = connectionState.disconnected;
-							intervalMs = -1;
+							intervalMs = Timeout.Infinite;
 						}
 
 						confList.ClearList();
@@ -1424,7 +1424,7 @@ namespace RmxApi
 
 				else if (connState == connectionState.disconnected)
 				{
-					intervalMs = -1;
+					intervalMs = Timeout.Infinite;
 				}
         
 				confListTimer.Change(intervalMs, intervalMs);
