@@ -198,21 +198,21 @@ namespace MultiLayoutTool
 												srcParty++)
 					{
 						String speakerName;
-						int constant;
-						speakerSite.GetNameID(srcParty, out speakerName, out constant);
+						int speakerID;
+						speakerSite.GetNameID(srcParty, out speakerName, out speakerID);
 						// A room whose only candidate speaker is itself would see its own cameras,
 						// so those cells are set blank instead.
 						if (destination == speakerSite)
 						{
-							constant = LayoutInfo.CELL_BLANK;
+							speakerID = LayoutInfo.CELL_BLANK;
 						}
 
-						int destn = srcSiteList[0][srcParty].destDisplay;
-						int destp = srcSiteList[0][srcParty].destCell;
+						int destDisplay = srcSiteList[0][srcParty].destDisplay;
+						int destCell = srcSiteList[0][srcParty].destCell;
 
 						// destDisplay is 1-based and setCellSource takes a 0-based display, hence
 						// the -1. Display 2 writes index 1.
-						destination.setCellSource(destn - 1, destp, constant);
+						destination.setCellSource(destDisplay - 1, destCell, speakerID);
 					}
 				}
 				catch (System.Exception e)
@@ -231,18 +231,18 @@ namespace MultiLayoutTool
         private static ConfSite FindSpeakerSite(ConfSite destination, ArrayList sitesInConf, int speakerCurrent, int speakerPrevious)
         {
             ConfSite speakerSite = null;
-            int trashDestTPXRemains;
+            int trashIndex;
             String trashName;
 
             // When the current speaker is in the destination room, that room is shown the previous
             // speaker instead of itself.
-            if (destination.HasPartyID(speakerCurrent, out trashDestTPXRemains))
+            if (destination.HasPartyID(speakerCurrent, out trashIndex))
             {
-                ConfHelper.FindPartyFromID(sitesInConf, speakerPrevious, out speakerSite, out trashDestTPXRemains, out trashName);
+                ConfHelper.FindPartyFromID(sitesInConf, speakerPrevious, out speakerSite, out trashIndex, out trashName);
             }
             else
             {
-                ConfHelper.FindPartyFromID(sitesInConf, speakerCurrent, out speakerSite, out trashDestTPXRemains, out trashName);
+                ConfHelper.FindPartyFromID(sitesInConf, speakerCurrent, out speakerSite, out trashIndex, out trashName);
             }
             // If no party ID matches, for example -1 before anyone has spoken, the first other
             // site in the roster is used.
@@ -394,8 +394,8 @@ namespace MultiLayoutTool
 	                // if we have TPX sites, they must be placed on all TPX layouts
 	                // or they must have the same type as the layout we are looking at
 	                if ((!isTPX && src.enumType == siteType)
-	                || (isTPX && isTPXsrc != false)
-	                || (siteType == Site.SiteType.STANDALONE && isTPXsrc != false))
+	                || (isTPX && isTPXsrc)
+	                || (siteType == Site.SiteType.STANDALONE && isTPXsrc))
 	                {
 	                    if (!dontChangeDest)
 	                    {
@@ -414,16 +414,16 @@ namespace MultiLayoutTool
                             	src.GetNameID(srcParty, out srcName, out srcID);
 
 	                            //Insert the numSrc-th site of srcSiteList into this position on the destination layout
-	                            int destCell = srcSiteList[numSrc][srcParty].destDisplay;
-	                            int destPart = srcSiteList[numSrc][srcParty].destCell;
+	                            int destDisplay = srcSiteList[numSrc][srcParty].destDisplay;
+	                            int destCell = srcSiteList[numSrc][srcParty].destCell;
 	                            // destDisplay is 1-based, so display 1 lands on index 0.
-	                            destination.setCellSource(destCell - 1, destPart, srcID );
+	                            destination.setCellSource(destDisplay - 1, destCell, srcID );
 
                             	// Remembered so the caller can turn the last placed cell into the
                             	// auto cell.
                             	++lastInfo.numPlaced;
-                            	lastInfo.destParty = destCell;
-                            	lastInfo.destCell = destPart;
+                            	lastInfo.destParty = destDisplay;
+                            	lastInfo.destCell = destCell;
 							}
 	                    }
 
@@ -763,8 +763,7 @@ namespace MultiLayoutTool
         {
             // Letters follow from 'A': 0 gives "A" and 2 gives "C". Past 25, the result is a
             // character that is not a capital letter.
-            string letter = new string((Char)('A' + i), 1);
-            return letter;
+            return new string((Char)('A' + i), 1);
         }
 
 

@@ -86,10 +86,9 @@ namespace MultiLayoutTool
             if (templateID != -1)
             {
             templatesDataSet fullTemplateDataset = TemplateDataAccess.getGenericTemplateInstance().getDataset();
-            var fullTemplateDatatable = fullTemplateDataset.template;
             // Select returns an empty array when no row matches, so an unknown template ID throws
             // here rather than printing a blank line.
-            templatesDataSet.templateRow[] templateRowsFound = (templatesDataSet.templateRow[])fullTemplateDatatable.Select("TemplateID = " + templateID.ToString());
+            templatesDataSet.templateRow[] templateRowsFound = (templatesDataSet.templateRow[])fullTemplateDataset.template.Select("TemplateID = " + templateID.ToString());
                 sw.WriteLine("<p>From template " + templateRowsFound[0].Template + " " + templateRowsFound[0].Description + "</p>");
             }
 

@@ -384,7 +384,7 @@ namespace MultiLayoutTool
         /// This maps a party's list index to its left-to-right screen slot. For 3 parties the order
         /// is 1, 0, 2, so the first party sits in the centre. Counts outside 1 to 4 give 0.
         /// </summary>
-        public static int GetLayoutControlPosition(int controlndex, int numOfEndpoints)
+        public static int GetLayoutControlPosition(int controlIndex, int numOfEndpoints)
         {
             int position = 0;
             switch (numOfEndpoints)
@@ -393,7 +393,7 @@ namespace MultiLayoutTool
                     position = 0;
                     break;
                 case 2:
-                    if (controlndex == 0)
+                    if (controlIndex == 0)
                     {
                         position = 1;
                     }
@@ -403,11 +403,11 @@ namespace MultiLayoutTool
                     }
                     break;
                 case 3:
-                    if (controlndex == 0)
+                    if (controlIndex == 0)
                     {
                         position = 1;
                     }
-                    else if (controlndex == 1)
+                    else if (controlIndex == 1)
                     {
                         position = 0;
                     }
@@ -417,15 +417,15 @@ namespace MultiLayoutTool
                     }
                     break;
                 case 4:
-                    if (controlndex == 0)
+                    if (controlIndex == 0)
                     {
                         position = 2;
                     }
-                    else if (controlndex == 1)
+                    else if (controlIndex == 1)
                     {
                         position = 1;
                     }
-                    else if (controlndex == 2)
+                    else if (controlIndex == 2)
                     {
                         position = 3;
                     }
@@ -442,7 +442,7 @@ namespace MultiLayoutTool
         /// Each screen is 4 columns wide, so the column is always the position times 4. For
         /// example, 4 parties with index 2 give position 3 and column 12.
         /// </summary>
-        public static int GetLayoutControlDisplayColumn(int controlndex, int numOfEndpoints)
+        public static int GetLayoutControlDisplayColumn(int controlIndex, int numOfEndpoints)
         {
             int column = 0;
             switch (numOfEndpoints)
@@ -451,7 +451,7 @@ namespace MultiLayoutTool
                     column = 0;
                     break;
                 case 2:
-                    if (controlndex == 0)
+                    if (controlIndex == 0)
                     {
                         column = 4;
                     }
@@ -461,11 +461,11 @@ namespace MultiLayoutTool
                     }
                     break;
                 case 3:
-                    if (controlndex == 0)
+                    if (controlIndex == 0)
                     {
                         column = 4;
                     }
-                    else if (controlndex == 1)
+                    else if (controlIndex == 1)
                     {
                         column = 0;
                     }
@@ -475,15 +475,15 @@ namespace MultiLayoutTool
                     }
                     break;
                 case 4:
-                    if (controlndex == 0)
+                    if (controlIndex == 0)
                     {
                         column = 8;
                     }
-                    else if (controlndex == 1)
+                    else if (controlIndex == 1)
                     {
                         column = 4;
                     }
-                    else if (controlndex == 2)
+                    else if (controlIndex == 2)
                     {
                         column = 12;
                     }
@@ -576,30 +576,30 @@ namespace MultiLayoutTool
         public static ArrayList ReplaceSiteType(ArrayList tempSiteList, int siteIndex, string siteName, string siteType)
         {
             TempSite tempSite = (TempSite)tempSiteList[siteIndex];
-            int historyParties = GetNumPartiesFromType(siteType);
+            int newParties = GetNumPartiesFromType(siteType);
             int currentParties = GetNumPartiesFromType(GetTypeNameFromSiteType(tempSite.type));
 
-            // historyParties is the party count of the new type, and currentParties is the count
-            // of the type the site has now. Shrinking keeps the first historyParties parties and
+            // newParties is the party count of the new type, and currentParties is the count
+            // of the type the site has now. Shrinking keeps the first newParties parties and
             // drops the rest from the end.
-            if (currentParties > historyParties)
+            if (currentParties > newParties)
             {
                 //if origially multi-party, need to remove the party from the end and also change
                 //sources that come from those party to blank
-                tempSite.sitepartylist.RemoveRange(historyParties, currentParties - historyParties);
+                tempSite.sitepartylist.RemoveRange(newParties, currentParties - newParties);
 
                 // When a site collapses to one party, that party takes the bare site name with no
                 // digit suffix, which matches BuildPartySelectionList.
-                if (historyParties == 1)
+                if (newParties == 1)
                 {
                     TempParty tempParty = (TempParty)tempSite.sitepartylist[0];
                     tempParty.partyname = siteName;
                 }
 
-                foreach (TempSite tempSite1 in tempSiteList)
+                foreach (TempSite site in tempSiteList)
                 {
                     {
-                        foreach (TempParty tempParty in tempSite1.sitepartylist)
+                        foreach (TempParty tempParty in site.sitepartylist)
                         {
                             {
                                 for (int i = 0; i < tempParty.sources.Length; i++)
@@ -610,11 +610,11 @@ namespace MultiLayoutTool
                                         // 1 ("Site1") is rewritten to the bare site name. A source
                                         // that named a dropped party becomes "Blank"; one naming a
                                         // kept party stays.
-                                        if (historyParties == 1 && tempParty.sources[i].EndsWith("1"))
+                                        if (newParties == 1 && tempParty.sources[i].EndsWith("1"))
                                         {
                                             tempParty.sources[i] = siteName;
                                         }
-                                        else if (int.Parse(GetWhichCodec(tempParty.sources[i])) > historyParties)
+                                        else if (int.Parse(GetWhichCodec(tempParty.sources[i])) > newParties)
                                         {
                                             tempParty.sources[i] = "Blank";
                                         }
@@ -636,12 +636,12 @@ namespace MultiLayoutTool
 
                 // A single party had the bare site name; growing makes it party 1 ("Site1"), as
                 // BuildPartySelectionList lists it, in the sources too.
-                if (currentParties == 1 && historyParties > 1)
+                if (currentParties == 1 && newParties > 1)
                 {
                     ((TempParty)tempSite.sitepartylist[0]).partyname = siteName + "1";
-                    foreach (TempSite tempSite1 in tempSiteList)
+                    foreach (TempSite site in tempSiteList)
                     {
-                        foreach (TempParty tempParty in tempSite1.sitepartylist)
+                        foreach (TempParty tempParty in site.sitepartylist)
                         {
                             for (int i = 0; i < tempParty.sources.Length; i++)
                             {
@@ -654,7 +654,7 @@ namespace MultiLayoutTool
                     }
                 }
 
-                while (tempSite.sitepartylist.Count < historyParties)
+                while (tempSite.sitepartylist.Count < newParties)
                 {
                     // New parties are numbered from 1, so a site going from 1 to 3 parties adds
                     // "Site2" and "Site3".
@@ -665,14 +665,14 @@ namespace MultiLayoutTool
 
                 // Display positions are recomputed for every site, because the position of a party
                 // depends on how many parties its site has.
-                foreach (TempSite tempSite1 in tempSiteList)
+                foreach (TempSite site in tempSiteList)
                 {
                     {
-                        for (int i = 0; i < tempSite1.sitepartylist.Count; i++)
+                        for (int i = 0; i < site.sitepartylist.Count; i++)
                         {
                             {
-                                TempParty tempParty = (TempParty)tempSite1.sitepartylist[i];
-                                tempParty.dispposition = SiteLayoutHelper.GetLayoutControlPosition(i, tempSite1.sitepartylist.Count);
+                                TempParty tempParty = (TempParty)site.sitepartylist[i];
+                                tempParty.dispposition = SiteLayoutHelper.GetLayoutControlPosition(i, site.sitepartylist.Count);
                             }
                         }
                     }
@@ -726,7 +726,7 @@ namespace MultiLayoutTool
                 if (tempSite.name.Equals(sName) || tempSite.id == sId)
                 {
                     site = tempSite;
-                    return site; ;
+                    return site;
                 }
             }
             return site;
@@ -736,7 +736,7 @@ namespace MultiLayoutTool
         /// This returns the site's own party list, so changes to the result change the site. If no
         /// site has this name, a new empty list is returned.
         /// </summary>
-        public static ArrayList GetTempPatiesFromTempSite(ArrayList tempSiteList, string selectedSite)
+        public static ArrayList GetTempPartiesFromTempSite(ArrayList tempSiteList, string selectedSite)
         {
             ArrayList tempPartyList = new ArrayList();
             for (int siteIndex = 0; siteIndex < tempSiteList.Count; siteIndex++)
@@ -765,40 +765,40 @@ namespace MultiLayoutTool
                 for (int i = 0; i < cellcount; i++)
                 {
                     ConfSite from = null;
-                    int sourceID = -1;
-                    int forceId = -1;
-                    string type = "unknown";
-                    // When forceIds is null, every cell stays at -1 and is shown as "Blank".
+                    int partyIndex = -1;
+                    int forceId = LayoutInfo.CELL_BLANK;
+                    string source = "unknown";
+                    // When forceIds is null, every cell stays at CELL_BLANK and is shown as "Blank".
                     if (forceIds != null)
                     {
                         forceId = forceIds[i];
                     }
-                    // -1 means a blank cell and -2 means an automatically chosen source. Any other
-                    // value is looked up as a party ID.
-                    if (forceId == -1)
+                    // CELL_BLANK means a blank cell and CELL_AUTO an automatically chosen source. Any
+                    // other value is looked up as a party ID.
+                    if (forceId == LayoutInfo.CELL_BLANK)
                     {
-                        type = "Blank";
+                        source = "Blank";
                     }
-                    else if (forceId == -2)
+                    else if (forceId == LayoutInfo.CELL_AUTO)
                     {
-                        type = "Auto";
+                        source = "Auto";
                     }
                     else
                     {
-                        ConfHelper.FindPartyFromID(confSiteList, forceId, out from, out sourceID, out type);
+                        ConfHelper.FindPartyFromID(confSiteList, forceId, out from, out partyIndex, out source);
                     }
 
-                    sources[i] = type;
+                    sources[i] = source;
                 }
 
-                String Description = site.getSite().partyInfo[j].name;
+                String partyName = site.getSite().partyInfo[j].name;
                 // This runs after cellcount has been taken from the "unknown" name.
                 // CellCountInArrangement already gives 1 for that name, which agrees with 1x1.
                 if (layout.layoutArrangement.Equals("unknown"))
                 {
                     layout.layoutArrangement = "1x1";
                 }
-                tempPartyList.Add(new TempParty(Description, SiteLayoutHelper.GetWhichCodec(Description), layout.layoutArrangement, sources, SiteLayoutHelper.GetLayoutControlPosition(j, site.Numofparties)));
+                tempPartyList.Add(new TempParty(partyName, SiteLayoutHelper.GetWhichCodec(partyName), layout.layoutArrangement, sources, SiteLayoutHelper.GetLayoutControlPosition(j, site.Numofparties)));
             }
             return tempPartyList;
         }
@@ -815,9 +815,9 @@ namespace MultiLayoutTool
             return false;
         }
 
-        public static bool IsSiteNameChanged(int rowIndex, ArrayList tempSiteLsit, string selectedSite)
+        public static bool IsSiteNameChanged(int rowIndex, ArrayList tempSiteList, string selectedSite)
         {
-            TempSite tempSite = (TempSite)tempSiteLsit[rowIndex];
+            TempSite tempSite = (TempSite)tempSiteList[rowIndex];
             if (tempSite.name.Equals(selectedSite))
             {
                 return false;
