@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The 003 library's jobs through RmxApi.RmxApi against stubs/McuStandIn holding sample.xml:
+	// The library's calls through RmxApi.RmxApi against stubs/McuStandIn holding sample.xml:
 	// conference 1 "Board meeting" with Lab1, Lab2 (rpx) and Desk (none), login admin/admin.
 	public class McuStandInTests : IDisposable
 	{
