@@ -51,7 +51,7 @@ namespace Tests
 		// in a folder named "Multipoint Layout Application", recorded under Installer\Folders.
 		string Install(params string[] records)
 		{
-			string build = Path.GetFullPath(Path.Combine(bin, "../../../../002_MultiLayoutTool/bin/Debug/net48"));
+			string build = Path.GetFullPath(Path.Combine(bin, "../../../../MultiLayoutTool/bin/Debug/net48"));
 			string folder = Path.Combine(temp, "Multipoint Layout Application") + "/";
 			Directory.CreateDirectory(folder);
 			foreach (string file in Directory.GetFiles(build))
